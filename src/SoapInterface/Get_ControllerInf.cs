@@ -3,8 +3,8 @@ using System.Xml.XPath;
 using System.Xml;
 using DRADEVIO.OpenApiSDKv3.Inner.Data;
 
-using CMessageUtility = DRADEVIO.OpenApiSDKv3.Inner.Data.CMessageUtility;
-using CEnumConverter = DRADEVIO.OpenApiSDKv3.Inner.Data.CEnumConverter;
+using CMessageUtility = DRADEVIO.OpenApiSDKv3.Inner.CMessageUtility;
+using CEnumConverter = DRADEVIO.OpenApiSDKv3.Inner.CEnumConverter;
 #region using Outer.Struct namespace
 using eReportPrint = DRADEVIO.OpenApiSDKv3.Outer.Struct.eReportPrint;
 using cPdlInfo = DRADEVIO.OpenApiSDKv3.Outer.Struct.cPdlInfo;

@@ -2,8 +2,8 @@ using System;
 using System.Xml.XPath;
 using System.Xml;
 
-using CMessageUtility = DRADEVIO.OpenApiSDKv3.Inner.Data.CMessageUtility;
-using CEnumConverter = DRADEVIO.OpenApiSDKv3.Inner.Data.CEnumConverter;
+using CMessageUtility = DRADEVIO.OpenApiSDKv3.Inner.CMessageUtility;
+using CEnumConverter = DRADEVIO.OpenApiSDKv3.Inner.CEnumConverter;
 
 namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 {

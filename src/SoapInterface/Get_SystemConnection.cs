@@ -1,8 +1,8 @@
 using System;
 using System.Xml.XPath;
 
-using CMessageUtility = DRADEVIO.OpenApiSDKv3.Inner.Data.CMessageUtility;
-using CEnumConverter = DRADEVIO.OpenApiSDKv3.Inner.Data.CEnumConverter;
+using CMessageUtility = DRADEVIO.OpenApiSDKv3.Inner.CMessageUtility;
+using CEnumConverter = DRADEVIO.OpenApiSDKv3.Inner.CEnumConverter;
 #region using Outer.Struct namespace
 using eReportPrint = DRADEVIO.OpenApiSDKv3.Outer.Struct.eReportPrint;
 using cPdlInfo = DRADEVIO.OpenApiSDKv3.Outer.Struct.cPdlInfo;

@@ -1,8 +1,8 @@
 using System;
 using System.Xml.XPath;
 
-using CMessageUtility = DRADEVIO.OpenApiSDKv3.Inner.Data.CMessageUtility;
-using CEnumConverter = DRADEVIO.OpenApiSDKv3.Inner.Data.CEnumConverter;
+using CMessageUtility = DRADEVIO.OpenApiSDKv3.Inner.CMessageUtility;
+using CEnumConverter = DRADEVIO.OpenApiSDKv3.Inner.CEnumConverter;
 
 namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 {
