@@ -14,6 +14,7 @@ using System.Xml;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 
 namespace DeviceStandIn
@@ -53,6 +54,14 @@ namespace DeviceStandIn
             m_App = builder.Build();
             m_App.Run(Handle);
             m_App.StartAsync().GetAwaiter().GetResult();
+        }
+
+        /// <summary>
+        /// Blocks until the program is asked to stop (Ctrl+C or SIGTERM).
+        /// </summary>
+        public void WaitForShutdown()
+        {
+            m_App.WaitForShutdown();
         }
 
         public void Stop()

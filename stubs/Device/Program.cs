@@ -2,7 +2,6 @@
 // program that answers the inner layer's SOAP requests from a state file on this machine.
 using System;
 using System.IO;
-using System.Threading;
 
 namespace DeviceStandIn
 {
@@ -15,7 +14,7 @@ namespace DeviceStandIn
             {
                 server.Start();
                 Console.WriteLine("Device stand-in ready: description on port 80, SOAP on 50001 (HTTP) and 50003 (HTTPS).");
-                new ManualResetEvent(false).WaitOne();
+                server.WaitForShutdown();
             }
         }
     }
