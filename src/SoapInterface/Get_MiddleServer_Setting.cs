@@ -314,7 +314,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                         OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].StaticMultipleSelectionControl.ValueList.Value
                             = new string[OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].StaticMultipleSelectionControl.ValueList.ArraySize];
                         // ValueList
-                        xmlNodeL = xnCtrlList.SelectNodes("//StaticMultipleSelectionControl/ValueList", xmlNsManager);
+                        xmlNodeL = CMessageUtility.GetNodeList(xnCtrlList, "//StaticMultipleSelectionControl/ValueList/Value");
                         selCnt = 0;
                         foreach (XmlNode xn in xmlNodeL)
                         {
@@ -327,10 +327,10 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                         // StaticMultipleSelectionControl's own ArraySize element.
                         OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].StaticMultipleSelectionControl.SelectionList.ArraySize
                             = CMessageUtility.GetNodeItemShort(xnCtrlList, "/StaticMultipleSelectionControl/SelectionList/ArraySize");
-                        OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].StaticSelectionControl.SelectionList.Selection
+                        OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].StaticMultipleSelectionControl.SelectionList.Selection
                             = new cStaticSelectionData[OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].StaticMultipleSelectionControl.SelectionList.ArraySize];
                         // SelectionList
-                        xmlNodeL = xnCtrlList.SelectNodes("//StaticMultipleSelectionControl/SelectionList/Selection", xmlNsManager);
+                        xmlNodeL = CMessageUtility.GetNodeList(xnCtrlList, "//StaticMultipleSelectionControl/SelectionList/Selection");
                         selCnt = 0;
                         foreach (XmlNode xn in xmlNodeL)
                         {

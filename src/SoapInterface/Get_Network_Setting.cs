@@ -54,6 +54,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 GetDeviceInfoDetail_MailSend(objInnerBase,ref OutputData);
                 GetDeviceInfoDetail_MailReceive(objInnerBase,ref OutputData);
                 GetDeviceInfoDetail_Slp(objInnerBase,ref OutputData);
+                GetDeviceInfoDetail_Ldap(objInnerBase,ref OutputData);
                 GetDeviceInfoDetail_OpenApi(objInnerBase,ref OutputData);
                 GetDeviceInfoDetail_Filtering(objInnerBase,ref OutputData);
                 GetDeviceInfoDetail_Ntp(objInnerBase,ref OutputData);
@@ -503,8 +504,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
         /// <param name="objInnerBase">アプリケーションで機能情報を使用するためのOpenAPI情報インスタンス</param>
         void GetDeviceInfoDetail_Ldap(SoapInnerBase objInnerBase, ref cGetNetworkSettingOPData OutputData)
         {
-            // Same sequence for the Ldap area. Execute does not call this method, so
-            // OutputData.GetNetworkInf.Ldap is not written by Execute.
+            // Same sequence for the Ldap area.
             string response;
             string request;
 

@@ -38,6 +38,7 @@ namespace DeviceStandIn
             m_Handlers["AppReqEnterDeviceLock"] = EnterDeviceLock;
             m_Handlers["AppReqExitDeviceLock"] = ExitDeviceLock;
             m_Handlers["AppReqGetOpenApiVersion"] = GetOpenApiVersion;
+            m_Handlers["AppReqGetFileInfo"] = GetFileInfo;
         }
 
         /// <summary>
@@ -182,6 +183,53 @@ namespace DeviceStandIn
             XmlElement version = Add(res, "ProtocolVersion", null);
             Add(version, "Major", Text(m_State.DocumentElement, "Configuration/Version/Major"));
             Add(version, "Minor", Text(m_State.DocumentElement, "Configuration/Version/Minor"));
+        }
+
+        /// <summary>
+        /// The downloaded fonts or macros of one PDL, in the requested range.
+        /// </summary>
+        private void GetFileInfo(XmlElement req, XmlElement res)
+        {
+            string item = Text(req, "RequestItem");
+            XmlNode files = m_State.SelectSingleNode("/*/FileInfo[@RequestItem=" + XPathLiteral(item ?? "")
+                + " and @PdlType=" + XPathLiteral(Text(req, "PdlType") ?? "") + "]");
+            if (files == null)
+            {
+                throw new DeviceFault("NotSupported", "No such file information");
+            }
+            AddList(res, "Download" + item + "List", Select(files.SelectNodes("*"), req["ObtainCondition"]));
+        }
+
+        /// <summary>
+        /// The entries that an ObtainCondition asks for: OffsetList takes Length entries from the
+        /// 0-based Start; without a condition, all.
+        /// </summary>
+        private static List<XmlElement> Select(XmlNodeList entries, XmlElement condition)
+        {
+            List<XmlElement> all = new List<XmlElement>();
+            foreach (XmlElement entry in entries) all.Add(entry);
+            if (condition == null) return all;
+            string type = Text(condition, "Type");
+            if (type == "OffsetList")
+            {
+                int start = Math.Min(Math.Max(int.Parse(Text(condition, "OffsetRange/Start")), 0), all.Count);
+                int length = Math.Min(Math.Max(int.Parse(Text(condition, "OffsetRange/Length")), 0), all.Count - start);
+                return all.GetRange(start, length);
+            }
+            throw new DeviceFault("ParameterError", "Unknown ObtainCondition " + type);
+        }
+
+        /// <summary>
+        /// Adds a list element holding ArraySize and copies of the entries.
+        /// </summary>
+        private static void AddList(XmlElement res, string name, List<XmlElement> entries)
+        {
+            XmlElement list = Add(res, name, null);
+            Add(list, "ArraySize", entries.Count.ToString());
+            foreach (XmlElement entry in entries)
+            {
+                list.AppendChild(res.OwnerDocument.ImportNode(entry, true));
+            }
         }
 
         private void Login(XmlElement req, XmlElement res)
