@@ -95,7 +95,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             // Abbr element.
             switch (InputData.Abbr.SendConfiguration.AddressInfo.SendMode)
             {
-                case eComSendMode.eComSendMode_Fax:
+                case eComSendMode.Fax:
                     if (InputData.Abbr.ReferLicence.ReferGroupNo == 0)
                     {
                         return MakeXml_Abbr_Fax_WO_ReferGroupNo(ref InputData);
@@ -105,7 +105,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                         return MakeXml_Abbr_Fax(ref InputData);
                     }
 
-                case eComSendMode.eComSendMode_Email:
+                case eComSendMode.Email:
                     if (InputData.Abbr.ReferLicence.ReferGroupNo == 0)
                     {
                         return MakeXml_Abbr_Email_WO_ReferGroupNo(ref InputData);

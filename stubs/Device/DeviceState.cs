@@ -39,6 +39,7 @@ namespace DeviceStandIn
             m_Handlers["AppReqExitDeviceLock"] = ExitDeviceLock;
             m_Handlers["AppReqGetOpenApiVersion"] = GetOpenApiVersion;
             m_Handlers["AppReqGetFileInfo"] = GetFileInfo;
+            AddJobHandlers();
         }
 
         /// <summary>
@@ -202,19 +203,31 @@ namespace DeviceStandIn
 
         /// <summary>
         /// The entries that an ObtainCondition asks for: OffsetList takes Length entries from the
-        /// 0-based Start; without a condition, all.
+        /// 0-based Start, IndexList the entries at positions Start to End (1-based, inclusive),
+        /// SpecifiedNo the entry whose JobID is that number; without a condition, all.
         /// </summary>
         private static List<XmlElement> Select(XmlNodeList entries, XmlElement condition)
         {
             List<XmlElement> all = new List<XmlElement>();
             foreach (XmlElement entry in entries) all.Add(entry);
-            if (condition == null) return all;
-            string type = Text(condition, "Type");
+            string type = condition == null ? null : Text(condition, "Type");
+            if (type == null) return all;
             if (type == "OffsetList")
             {
                 int start = Math.Min(Math.Max(int.Parse(Text(condition, "OffsetRange/Start")), 0), all.Count);
                 int length = Math.Min(Math.Max(int.Parse(Text(condition, "OffsetRange/Length")), 0), all.Count - start);
                 return all.GetRange(start, length);
+            }
+            if (type == "IndexList")
+            {
+                int first = Math.Max(int.Parse(Text(condition, "IndexRange/Start")), 1);
+                int last = Math.Min(int.Parse(Text(condition, "IndexRange/End")), all.Count);
+                return first > last ? new List<XmlElement>() : all.GetRange(first - 1, last - first + 1);
+            }
+            if (type == "SpecifiedNo")
+            {
+                string number = Text(condition, "SpecifiedNo");
+                return all.FindAll(entry => Text(entry, "JobID") == number);
             }
             throw new DeviceFault("ParameterError", "Unknown ObtainCondition " + type);
         }
