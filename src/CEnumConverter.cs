@@ -1,3 +1,5 @@
+using System.Reflection;
+using System.Xml.Serialization;
 using DRADEVIO.OpenApiSDKv3.Outer.Struct;
 
 
@@ -1549,6 +1551,17 @@ namespace DRADEVIO.OpenApiSDKv3.Inner
                 default:
                     return eJobLine.Unknown;
             }
+        }
+
+        /// <summary>
+        /// The device's text for an enum member: its [XmlEnum] name where it has one, else the
+        /// member name. The inverse of the StrTo... methods for the texts that differ.
+        /// </summary>
+        public static string EnumToStr(System.Enum value)
+        {
+            FieldInfo field = value.GetType().GetField(value.ToString());
+            XmlEnumAttribute text = field == null ? null : field.GetCustomAttribute<XmlEnumAttribute>();
+            return text == null ? value.ToString() : text.Name;
         }
     }
 }

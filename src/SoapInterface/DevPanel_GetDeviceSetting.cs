@@ -105,7 +105,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                     OutData.DeviceSetting.ScanButtonName = CMessageUtility.GetNodeStr(node, nsManager, "/ScanButton");
                 }
                 // 初期画面設定
-                OutData.DeviceSetting.FaxDefaultSetting = CMessageUtility.GetNodeInt(node, nsManager, "/FaxDefaultApplication");
+                OutData.DeviceSetting.FaxDefaultSetting = CMessageUtility.GetNodeInt(xmlDoc, nsManager, "/FaxDefaultApplication");
 
                 // アドレス帳登録情報
                 node = xmlDoc.SelectSingleNode("//Resistration", nsManager);

@@ -131,7 +131,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             return string.Format(ret,
             InputData.AppInfoInner.AppInfo.IndexGetType,
             InputData.AppInfoInner.AppInfo.FuncGroup,
-            InputData.AppInfoInner.AppInfo.RootScrn,
+            CEnumConverter.EnumToStr(InputData.AppInfoInner.AppInfo.RootScrn),
             InputData.AppInfoInner.AppInfo.ManuSetup,
             InputData.AppInfoInner.AppInfo.SetupScrn.InfoGetType,
             InputData.AppInfoInner.AppInfoProxy.FirstScreenFlag,
@@ -143,9 +143,9 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string ret = @"<CommunicationInfo><CommType>{0}</CommType><AuthInfo><Choice>{1}</Choice><Type>{2}</Type><UserName>{3}</UserName><Password>{4}</Password></AuthInfo><Address>{5}</Address><PortNo>{6}</PortNo><Version><Major>{7}</Major><Minor>{8}</Minor></Version></CommunicationInfo>";
 
             return string.Format(ret,
-            InputData.AppInfoInner.AppInfo.CommType,
-            InputData.AppInfoInner.AppInfo.AppCommOpenAPI.Certification,
-            InputData.AppInfoInner.AppInfo.AppCommOpenAPI.CertificationType,
+            CEnumConverter.EnumToStr(InputData.AppInfoInner.AppInfo.CommType),
+            CEnumConverter.EnumToStr(InputData.AppInfoInner.AppInfo.AppCommOpenAPI.Certification),
+            CEnumConverter.EnumToStr(InputData.AppInfoInner.AppInfo.AppCommOpenAPI.CertificationType),
             InputData.AppInfoInner.AppInfo.AppCommOpenAPI.ID,
             InputData.AppInfoInner.AppInfo.AppCommOpenAPI.Password,
             InputData.AppInfoInner.AppInfo.AppCommOpenAPI.IP,
@@ -159,7 +159,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string ret = @"<ImageTransferInfo><Type>{0}</Type><Ftp><Proxy>{1}</Proxy><Anonymous>{2}</Anonymous><Passive>{3}</Passive><User>{4}</User><Password>{5}</Password><PortNo>{6}</PortNo><Folder>{7}</Folder></Ftp><ControlFileInfo><FileFormat>{8}</FileFormat><TerminationFile>{9}</TerminationFile></ControlFileInfo></ImageTransferInfo>";
 
             return string.Format(ret,
-            InputData.AppInfoInner.AppInfo.DataTransType,
+            CEnumConverter.EnumToStr(InputData.AppInfoInner.AppInfo.DataTransType),
             InputData.AppInfoInner.AppInfo.TransFTP.Proxy,
             InputData.AppInfoInner.AppInfo.TransFTP.Anonymous,
             InputData.AppInfoInner.AppInfo.TransFTP.Passive,
@@ -167,7 +167,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             InputData.AppInfoInner.AppInfo.TransFTP.Password,
             InputData.AppInfoInner.AppInfo.TransFTP.Port,
             InputData.AppInfoInner.AppInfo.TransFTP.DataTxAddress,
-            InputData.AppInfoInner.AppInfo.DataControlFile,
+            CEnumConverter.EnumToStr(InputData.AppInfoInner.AppInfo.DataControlFile),
             InputData.AppInfoInner.AppInfo.DataTerminal
             );
         }

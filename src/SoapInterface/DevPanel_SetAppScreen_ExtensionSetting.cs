@@ -101,22 +101,22 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				// also written as InputType below, so both come from the same field.
 				switch ((eSetupItemUI)InputData.AppInfo.SetupScrn.SetUpItem[i].UI)
 				{
-					case eSetupItemUI.DateTime:
+					case eSetupItemUI.UI_DATETIME:
 						work = string.Format("<DateTimeInfo><Default>{0}</Default><Type>{1}</Type><Message>{2}</Message></DateTimeInfo>",
-												EscapeXml(InputData.AppInfo.SetupScrn.SetUpItem[i].DateTimeInfo.Default),
-												InputData.AppInfo.SetupScrn.SetUpItem[i].DateTimeInfo.Type,		
+												EscapeXml(CEnumConverter.EnumToStr(InputData.AppInfo.SetupScrn.SetUpItem[i].DateTimeInfo.Default)),
+												CEnumConverter.EnumToStr(InputData.AppInfo.SetupScrn.SetUpItem[i].DateTimeInfo.Type),		
 												EscapeXml(InputData.AppInfo.SetupScrn.SetUpItem[i].DateTimeInfo.Message));
 						break;
-					case eSetupItemUI.Numeric:
+					case eSetupItemUI.UI_NUMERIC:
 						string NumeT = "<NumericInfo><Default>{0}</Default><Min>{1}</Min><Max>{2}</Max><Type>{3}</Type><Message>{4}</Message></NumericInfo>";
 						work = string.Format(NumeT,
 												InputData.AppInfo.SetupScrn.SetUpItem[i].NumericInfo.Default,
 												InputData.AppInfo.SetupScrn.SetUpItem[i].NumericInfo.MinimumNum,
 												InputData.AppInfo.SetupScrn.SetUpItem[i].NumericInfo.MaximumNum,
-												InputData.AppInfo.SetupScrn.SetUpItem[i].NumericInfo.ShowType,
+												CEnumConverter.EnumToStr(InputData.AppInfo.SetupScrn.SetUpItem[i].NumericInfo.ShowType),
 												EscapeXml(InputData.AppInfo.SetupScrn.SetUpItem[i].NumericInfo.Message));
 						break;
-					case eSetupItemUI.Select:
+					case eSetupItemUI.UI_SELECTIONLIST:
 						string work2 = "";
 						// Each SelectionInfo is appended in index order. SelectionNum is also
 						// written as ArraySize, so Selection must hold at least that many entries.
@@ -135,14 +135,14 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 												InputData.AppInfo.SetupScrn.SetUpItem[i].SelectInfo.SelectionNum,
 												work2);
 						break;
-					case eSetupItemUI.String:
+					case eSetupItemUI.UI_STRING:
 						string StringT = "<StringInfo><Default>{0}</Default><KeyboardType>{1}</KeyboardType><Min>{2}</Min><Max>{3}</Max><Type>{4}</Type><Message>{5}</Message></StringInfo>";
 						work = string.Format(StringT,
 												EscapeXml(InputData.AppInfo.SetupScrn.SetUpItem[i].StringInfo.Default),
-												InputData.AppInfo.SetupScrn.SetUpItem[i].StringInfo.KeyboardType,
+												CEnumConverter.EnumToStr(InputData.AppInfo.SetupScrn.SetUpItem[i].StringInfo.KeyboardType),
 												InputData.AppInfo.SetupScrn.SetUpItem[i].StringInfo.MinimumLength,
 												InputData.AppInfo.SetupScrn.SetUpItem[i].StringInfo.MaximumLength,
-												InputData.AppInfo.SetupScrn.SetUpItem[i].StringInfo.ShowType,
+												CEnumConverter.EnumToStr(InputData.AppInfo.SetupScrn.SetUpItem[i].StringInfo.ShowType),
 												EscapeXml(InputData.AppInfo.SetupScrn.SetUpItem[i].StringInfo.Message));
 						break;
 					// A UI value outside these four leaves work empty, so the ButtonInfo is still
@@ -156,9 +156,9 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				string ButtonT = "<ButtonInfo><Index>{0}</Index><ButtonType>{1}</ButtonType><Name>{2}</Name><InputType>{3}</InputType><Schema>{4}</Schema>{5}</ButtonInfo>";
 				sRet += string.Format(ButtonT, 
 											InputData.AppInfo.SetupScrn.SetUpItem[i].Index,
-											InputData.AppInfo.SetupScrn.SetUpItem[i].Show,
+											CEnumConverter.EnumToStr(InputData.AppInfo.SetupScrn.SetUpItem[i].Show),
 											EscapeXml(InputData.AppInfo.SetupScrn.SetUpItem[i].Title),
-											InputData.AppInfo.SetupScrn.SetUpItem[i].UI,
+											CEnumConverter.EnumToStr(InputData.AppInfo.SetupScrn.SetUpItem[i].UI),
 											EscapeXml(InputData.AppInfo.SetupScrn.SetUpItem[i].ThisSchema),
 											work);
 			}

@@ -40,6 +40,7 @@ namespace DeviceStandIn
             m_Handlers["AppReqGetOpenApiVersion"] = GetOpenApiVersion;
             m_Handlers["AppReqGetFileInfo"] = GetFileInfo;
             AddJobHandlers();
+            AddPanelHandlers();
         }
 
         /// <summary>
