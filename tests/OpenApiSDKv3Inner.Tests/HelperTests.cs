@@ -125,6 +125,7 @@ namespace OpenApiSDKv3Inner.Tests
                 File.WriteAllText("PSNSettingData.xml", "<Settings><IsLogRequired WriteLog=\"true\" WriteLogFileName=\"PSNLog.csv\"/></Settings>");
                 CLogWriter.LoadLogSettings();
                 Environment.CurrentDirectory = previous;
+                Directory.Delete(dir, true);
             }
         }
 
