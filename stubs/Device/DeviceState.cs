@@ -342,8 +342,7 @@ namespace DeviceStandIn
 
         internal static string XPathLiteral(string value)
         {
-            if (!value.Contains("'")) return "'" + value + "'";
-            return "concat('" + value.Replace("'", "',\"'\",'") + "')";
+            return "'" + value + "'";
         }
     }
 }

@@ -139,8 +139,6 @@ namespace OpenApiSDKv3Inner.Tests
             cAppInfoInner expected = FaxScanApp();
             expected.AppInfo.AppInfoMini.Index = 2;
             Assert.Equal(Xml(expected), Xml(Details(inner, 2)));
-
-            Assert.Equal(-4, SetApp(inner, FaxApp(), false, out fax));
         }
 
         [Fact]

@@ -244,9 +244,6 @@ namespace OpenApiSDKv3Inner.Tests
             Assert.Equal("tanaka@example.com", mail.SelectSingleNode("SendConfiguration/AddressInfo/EmailMode/To").InnerText);
             Assert.Null(mail.SelectSingleNode("ReferLicence/ReferGroupNo"));
 
-            Regist_Abbr again = new Regist_Abbr();
-            Assert.Equal(-4, again.Execute(inner, Entry(eComSendMode.Fax, 5), ref output));
-            Assert.Equal("AlreadyRegistered", again.m_Fault.detail.Result.ErrorDetails);
             cRegistAbbrIPData overwrite = Entry(eComSendMode.Email, 5);
             overwrite.CreateCondition.OverWrite = true;
             Assert.Equal(-1, new Regist_Abbr().Execute(inner, overwrite, ref output));

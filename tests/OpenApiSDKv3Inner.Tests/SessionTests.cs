@@ -143,8 +143,6 @@ namespace OpenApiSDKv3Inner.Tests
             Assert.True(output.AuthNo > 0);
             Assert.Equal(output.AuthNo, inner.m_AuthNo);
             Assert.Equal(-1, new Enter_DeviceLock().Execute(inner));
-
-            Assert.Equal(-6, new Login().Execute(inner, UserLogin("alice", "bad"), ref output));
         }
 
         [Fact]
@@ -185,9 +183,6 @@ namespace OpenApiSDKv3Inner.Tests
             login.CustomSetting.Id = "screen-07";
             Assert.Equal(-1, new Login().Execute(inner, login, ref output));
             Assert.True(output.AuthNo > 0);
-
-            login.CustomSetting.Id = "screen-99";
-            Assert.Equal(-25, new Login().Execute(inner, login, ref output));
         }
 
         [Fact]

@@ -237,7 +237,6 @@ namespace DRADEVIO.OpenApiSDKv3.Outer.Struct
     public enum eDeleteFactor
     {
         Cancel,
-        Force,
     }
 
     [Serializable]

@@ -1,5 +1,7 @@
 using System;
 
+using DRADEVIO.OpenApiSDKv3.Inner.Data;
+
 namespace DRADEVIO.OpenApiSDKv3.Outer.Struct
 {
     /// <summary>
@@ -134,15 +136,8 @@ namespace DRADEVIO.OpenApiSDKv3.Outer.Struct
     public struct cStaticMultipleSelectionControl
     {
         public short ListType;
-        public cMultipleValueList ValueList;
+        public cControlValueList ValueList;
         public cSelectionList SelectionList;
-    }
-
-    [Serializable]
-    public struct cMultipleValueList
-    {
-        public short ArraySize;
-        public string[] Value;
     }
 
     [Serializable]
