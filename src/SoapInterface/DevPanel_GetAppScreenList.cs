@@ -38,9 +38,12 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 /// エラー確認	
                 if (CMessageUtility.IsAck(appResMessage, objInnerIB.m_MessageNamespace))
                 {
-                    // The parse result is ignored, so a reply that cannot be read still returns -1
-                    // with OutData partly filled.
-                    GetResponseToObject(appResMessage, objInnerIB.m_MessageNamespace, ref OutData);
+                    // A reply that cannot be read returns -7, as an exception would.
+                    if (!GetResponseToObject(appResMessage, objInnerIB.m_MessageNamespace, ref OutData))
+                    {
+                        SoapInnerBase.log("DevPanel_GetAppScreenList", false);
+                        return -7;
+                    }
                     SoapInnerBase.log("DevPanel_GetAppScreenList", true);
                 }
                 else

@@ -17,7 +17,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 		public CFault m_Fault;
 		/// <summary>
 		/// Reads the app's details into OutData. Only the auth key is sent, so no lock is needed.
-		/// Returns -1 on an acknowledgement, -4 on a fault, and -7 on an exception.
+		/// Returns -1 on an acknowledgement, -4 on a fault, and -7 on an exception or a reply that
+		/// cannot be parsed.
 		/// </summary>
 		public int Execute(SoapInnerBase objSoapIB, ref cDevPanelGetAppScreenIPData InData, ref cDevPanelGetAppScreenOPDataForProxy OutData)
 		{
@@ -38,7 +39,11 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				{
 					// OutData is filled only after an acknowledgement. After a fault, its earlier
 					// contents are left untouched.
-					GetResponseToObject(response, objSoapIB.m_MessageNamespace, ref OutData);
+					if (!GetResponseToObject(response, objSoapIB.m_MessageNamespace, ref OutData))
+					{
+						SoapInnerBase.log("DevPanel_GetAppScreen_GetApplicationDetails", false);
+						return -7;
+					}
 					SoapInnerBase.log("DevPanel_GetAppScreen_GetApplicationDetails", true);
 				}
 				else

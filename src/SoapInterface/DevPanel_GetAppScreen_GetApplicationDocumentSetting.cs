@@ -77,9 +77,12 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				// Checking the message from the system
 				if (CMessageUtility.IsAck(result, objSoapIB.m_MessageNamespace))
 				{
-					// The bool from the parser is ignored, so a reply that fails to parse still
-					// returns NO_ERROR with OutData partly filled.
-					this.GetResponseToObject(result, objSoapIB.m_MessageNamespace, ref OutData);
+					// A reply that fails to parse returns WEB_ERROR, as an exception would.
+					if (!this.GetResponseToObject(result, objSoapIB.m_MessageNamespace, ref OutData))
+					{
+						SoapInnerBase.log("DevPanel_GetAppScreen_GetApplicationDocumentSetting", false);
+						return (int)eSDKReturnNum.WEB_ERROR;
+					}
 					SoapInnerBase.log("DevPanel_GetAppScreen_GetApplicationDocumentSetting", true);
 				}
 				else

@@ -27,8 +27,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
         /// <summary>
         /// Returns -4 when the device answers with a fault, which is stored in m_Fault, and -7 when
-        /// the request or logging throws. Otherwise it returns -1, even when the response was
-        /// parsed, and the result of GetResponseToObject is ignored.
+        /// the request or logging throws or the response cannot be parsed. Otherwise it returns -1.
         /// </summary>
         public int Execute(SoapInnerBase objSoapIB, ref cDevPanelGetAppScreenIPData InData, ref cDevPanelGetAppScreenOPDataForProxy OutData)
         {
@@ -60,7 +59,11 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 if (CMessageUtility.IsAck(Response, objSoapIB.m_MessageNamespace))
                 {
                     //OAP応答を構造体に格納
-                    GetResponseToObject(Response, objSoapIB.m_MessageNamespace, ref OutData);
+                    if (!GetResponseToObject(Response, objSoapIB.m_MessageNamespace, ref OutData))
+                    {
+                        SoapInnerBase.log("DevPanel_GetAppScreen_GetApplicationExtensionSetting", false);
+                        return -7;
+                    }
 
                     //正常アウトログの出力
                     SoapInnerBase.log("DevPanel_GetAppScreen_GetApplicationExtensionSetting", true);

@@ -56,9 +56,12 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 if (CMessageUtility.IsAck(response, objSoapIB.m_MessageNamespace) == true)
                 { // ACKの場合
                     
-                    // The bool result is ignored, so a reply that fails to parse still returns -1,
-                    // leaving OutputData only partly filled.
-                    GetResponseToObject(response, objSoapIB.m_MessageNamespace, ref OutputData);
+                    // A reply that fails to parse returns -7, as an exception would.
+                    if (!GetResponseToObject(response, objSoapIB.m_MessageNamespace, ref OutputData))
+                    {
+                        SoapInnerBase.log("DevPanel_GetDeviceSetting", false);
+                        return -7;
+                    }
 
                     SoapInnerBase.log("DevPanel_GetDeviceSetting", true);
                 }

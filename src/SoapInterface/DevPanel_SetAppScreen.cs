@@ -1,4 +1,5 @@
 using System;
+using System.Security;
 using DRADEVIO.OpenApiSDKv3.Inner.SDKBaseLibrary;
 using DRADEVIO.OpenApiSDKv3.Inner.Data;
 using DRADEVIO.OpenApiSDKv3.Outer.Struct;
@@ -118,10 +119,10 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string ret = @"<BasicInfo><Name>{0}</Name><Entry>{1}</Entry><ApplicationNo>{2}</ApplicationNo><AppType>{3}</AppType></BasicInfo>";
 
             return String.Format(ret,
-            InputData.AppInfoInner.AppInfo.AppInfoMini.Name,
+            SecurityElement.Escape(InputData.AppInfoInner.AppInfo.AppInfoMini.Name),
             InputData.AppInfoInner.AppInfo.AppInfoMini.Entry,
             InputData.AppInfoInner.AppInfo.AppInfoMini.Index,
-            InputData.AppInfoInner.AppInfo.AppInfoMini.AppType
+            SecurityElement.Escape(InputData.AppInfoInner.AppInfo.AppInfoMini.AppType)
             );
         }
         private string MakeXml_ApplicationInfo_DisplayInfo(ref cDevPanelSetAppScreenIPDataForProxy InputData)
@@ -135,7 +136,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             InputData.AppInfoInner.AppInfo.ManuSetup,
             InputData.AppInfoInner.AppInfo.SetupScrn.InfoGetType,
             InputData.AppInfoInner.AppInfoProxy.FirstScreenFlag,
-            InputData.AppInfoInner.AppInfo.SetupScrn.ButtonName
+            SecurityElement.Escape(InputData.AppInfoInner.AppInfo.SetupScrn.ButtonName)
             );
         }
         private string MakeXml_ApplicationInfo_CommunicationInfo(ref cDevPanelSetAppScreenIPDataForProxy InputData)
@@ -146,9 +147,9 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             CEnumConverter.EnumToStr(InputData.AppInfoInner.AppInfo.CommType),
             CEnumConverter.EnumToStr(InputData.AppInfoInner.AppInfo.AppCommOpenAPI.Certification),
             CEnumConverter.EnumToStr(InputData.AppInfoInner.AppInfo.AppCommOpenAPI.CertificationType),
-            InputData.AppInfoInner.AppInfo.AppCommOpenAPI.ID,
-            InputData.AppInfoInner.AppInfo.AppCommOpenAPI.Password,
-            InputData.AppInfoInner.AppInfo.AppCommOpenAPI.IP,
+            SecurityElement.Escape(InputData.AppInfoInner.AppInfo.AppCommOpenAPI.ID),
+            SecurityElement.Escape(InputData.AppInfoInner.AppInfo.AppCommOpenAPI.Password),
+            SecurityElement.Escape(InputData.AppInfoInner.AppInfo.AppCommOpenAPI.IP),
             InputData.AppInfoInner.AppInfo.AppCommOpenAPI.Port,
             InputData.AppInfoInner.AppInfo.AppCommOpenAPI.Version.Major,
             InputData.AppInfoInner.AppInfo.AppCommOpenAPI.Version.Minor        
@@ -163,10 +164,10 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             InputData.AppInfoInner.AppInfo.TransFTP.Proxy,
             InputData.AppInfoInner.AppInfo.TransFTP.Anonymous,
             InputData.AppInfoInner.AppInfo.TransFTP.Passive,
-            InputData.AppInfoInner.AppInfo.TransFTP.ID,
-            InputData.AppInfoInner.AppInfo.TransFTP.Password,
+            SecurityElement.Escape(InputData.AppInfoInner.AppInfo.TransFTP.ID),
+            SecurityElement.Escape(InputData.AppInfoInner.AppInfo.TransFTP.Password),
             InputData.AppInfoInner.AppInfo.TransFTP.Port,
-            InputData.AppInfoInner.AppInfo.TransFTP.DataTxAddress,
+            SecurityElement.Escape(InputData.AppInfoInner.AppInfo.TransFTP.DataTxAddress),
             CEnumConverter.EnumToStr(InputData.AppInfoInner.AppInfo.DataControlFile),
             InputData.AppInfoInner.AppInfo.DataTerminal
             );
@@ -180,7 +181,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             {
                 ret2 += string.Format(@"<IndexInfo><CategoryNo>{0}</CategoryNo><Name>{1}</Name></IndexInfo>",
                     InputData.AppInfoInner.AppInfo.AppAddrRoot.AppAddrScrn[i].Index,
-                    InputData.AppInfoInner.AppInfo.AppAddrRoot.AppAddrScrn[i].ButtonName
+                    SecurityElement.Escape(InputData.AppInfoInner.AppInfo.AppAddrRoot.AppAddrScrn[i].ButtonName)
                     );
             }
 

@@ -24,13 +24,12 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 			/// AppReqPanelAppDevicePanelSetDeviceSetting電文要求作成
 			/// 
 			string sMessage = MESSAGE;
-			// Values are inserted without XML escaping, so names containing markup characters
-			// change the shape of the request.
+			// The button names are XML-escaped, so markup characters in them stay text.
 			string appReqMessage = string.Format(sMessage,
 				AuthKey,
 				LockKey,
-				InputData.DeviceSetting.ScanButtonName,
-				InputData.DeviceSetting.FaxButtonName,
+				System.Security.SecurityElement.Escape(InputData.DeviceSetting.ScanButtonName),
+				System.Security.SecurityElement.Escape(InputData.DeviceSetting.FaxButtonName),
 				InputData.DeviceSetting.FaxDefaultSetting);
 			int mainResult = 0;     ///MFP側で未使用（省略不可）
 			int subResult = 0;      ///MFP側で未使用（省略不可）

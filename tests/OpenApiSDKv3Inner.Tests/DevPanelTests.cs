@@ -25,7 +25,7 @@ namespace OpenApiSDKv3Inner.Tests
         private static cAppInfoInner FaxApp()
         {
             cAppInfoInner app = new cAppInfoInner();
-            app.AppInfo.AppInfoMini.Name = "FaxRouter";
+            app.AppInfo.AppInfoMini.Name = "Fax & Route";
             app.AppInfo.AppInfoMini.Entry = true;
             app.AppInfo.AppInfoMini.Index = 5;
             app.AppInfo.AppInfoMini.AppType = "Fax";
@@ -40,7 +40,7 @@ namespace OpenApiSDKv3Inner.Tests
             app.AppInfo.AppCommOpenAPI.Certification = eAppCommOpenAPICertification.eID_PassWord_New;
             app.AppInfo.AppCommOpenAPI.CertificationType = eAppCommOpenAPICertificationType.ID_PassWord;
             app.AppInfo.AppCommOpenAPI.ID = "router";
-            app.AppInfo.AppCommOpenAPI.Password = "router-pw";
+            app.AppInfo.AppCommOpenAPI.Password = "<router-pw>";
             app.AppInfo.AppCommOpenAPI.IP = "localhost";
             app.AppInfo.AppCommOpenAPI.Port = 70000;
             app.AppInfo.AppCommOpenAPI.Version.Major = 3;
@@ -51,7 +51,7 @@ namespace OpenApiSDKv3Inner.Tests
             app.AppInfo.TransFTP.ID = "share";
             app.AppInfo.TransFTP.Password = "share-pw";
             app.AppInfo.TransFTP.Port = 445;
-            app.AppInfo.TransFTP.DataTxAddress = "/inbox";
+            app.AppInfo.TransFTP.DataTxAddress = "/in & out";
             app.AppInfo.DataControlFile = eAppInfoDataControlFile.XML;
             app.AppInfo.DataTerminal = eAppInfoDataTerminal.EndVacant;
             app.AppInfo.AppAddrRoot.CategoryNum = 2;
@@ -59,7 +59,7 @@ namespace OpenApiSDKv3Inner.Tests
             app.AppInfo.AppAddrRoot.AppAddrScrn[0].Index = 1;
             app.AppInfo.AppAddrRoot.AppAddrScrn[0].ButtonName = "Customers";
             app.AppInfo.AppAddrRoot.AppAddrScrn[1].Index = 2;
-            app.AppInfo.AppAddrRoot.AppAddrScrn[1].ButtonName = "Suppliers";
+            app.AppInfo.AppAddrRoot.AppAddrScrn[1].ButtonName = "Suppliers & partners";
             return app;
         }
 
@@ -211,6 +211,9 @@ namespace OpenApiSDKv3Inner.Tests
             read = new cDevPanelGetAppScreenOPDataForProxy();
             Assert.Equal(-1, new DevPanel_GetAppScreen_GetApplicationExtensionSetting().Execute(inner, ref get, ref read));
             Assert.Equal(Xml(screen), Xml(read.AppInnerInfo.AppInfo.SetupScrn));
+
+            SetState("PanelApps/App[ApplicationInfo/BasicInfo/ApplicationNo=1]/ExtensionSettingInfo/ButtonInfoList/ArraySize", "5");
+            Assert.Equal(-7, new DevPanel_GetAppScreen_GetApplicationExtensionSetting().Execute(inner, ref get, ref read));
         }
 
         [Fact]
@@ -252,13 +255,13 @@ namespace OpenApiSDKv3Inner.Tests
         {
             SoapInnerBase inner = Locked();
             cDevPanelDeviceSettingIPData input = new cDevPanelDeviceSettingIPData();
-            input.DeviceSetting.ScanButtonName = "Scan and Send";
+            input.DeviceSetting.ScanButtonName = "Scan & Send";
             input.DeviceSetting.FaxButtonName = "Fax Tools";
             input.DeviceSetting.FaxDefaultSetting = 3;
             cDevPanelDeviceSettingOPData output = new cDevPanelDeviceSettingOPData();
             Assert.Equal(-1, new DevPanel_SetDeviceSetting().Execute(inner, input, ref output));
             Assert.Equal(-1, new DevPanel_GetDeviceSetting().Execute(inner, ref output));
-            Assert.Equal("Scan and Send", output.DeviceSetting.ScanButtonName);
+            Assert.Equal("Scan & Send", output.DeviceSetting.ScanButtonName);
             Assert.Equal("Fax Tools", output.DeviceSetting.FaxButtonName);
             Assert.Equal(3, output.DeviceSetting.FaxDefaultSetting);
             Assert.Equal(20, output.DeviceSetting.Registration.MaxEntry);
