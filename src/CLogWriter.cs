@@ -24,15 +24,15 @@ namespace DRADEVIO.OpenApiSDKv3.Inner
         {
             try
             {
-                string strAppFolderPathWithBackSlash = "";
-                // With an empty prefix, the path is relative to the process's current directory,
-                // not to the assembly folder.
+                // The settings file and a named log file are looked up in the assembly folder,
+                // whatever the process's current directory.
+                string strAppFolderPathWithBackSlash = new CLogWriter().GetAppFolderPath(true);
                 string strPsnSettingsFilePath = strAppFolderPathWithBackSlash + "PSNSettingData.xml";
                 XmlDocument xmldoc = new XmlDocument();
 
                 // Opening the file throws FileNotFoundException when it is missing, before the
                 // Exists check runs. The catch then leaves the default settings in place.
-                FileStream fileStrm = new FileStream(strPsnSettingsFilePath,
+                using FileStream fileStrm = new FileStream(strPsnSettingsFilePath,
                                                      FileMode.Open,
                                                      FileAccess.Read);
                 if (File.Exists(strPsnSettingsFilePath))

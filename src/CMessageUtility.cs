@@ -104,19 +104,17 @@ namespace DRADEVIO.OpenApiSDKv3.Inner
             nsMgr.AddNamespace("env", NM_SOAP_ENV);
             try
             {
-                // Only a Fault in the SOAP 1.1 envelope namespace counts as a failure. A Fault
-                // element with no namespace is not seen, so the reply is treated as success.
+                // A Fault in the SOAP 1.1 envelope namespace counts as a failure, and so does a
+                // Fault element with no namespace, as in GetFault.
                 oAuthKeyNode = xml.SelectSingleNode("//env:Fault", nsMgr);
-                // This second lookup uses the same query as the first, so it always gives the same
-                // result.
                 if (oAuthKeyNode == null)
                 {
-                    oAuthKeyNode = xml.SelectSingleNode("//env:Fault", nsMgr);
+                    oAuthKeyNode = xml.SelectSingleNode("//Fault");
                 }
                 if (oAuthKeyNode == null)
                 {
-                    // A reply with no env:Fault anywhere, including a reply with no envelope at
-                    // all, counts as success.
+                    // A reply with no Fault anywhere, including a reply with no envelope at all,
+                    // counts as success.
                     return true;
                 }
                 else
@@ -150,8 +148,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner
                 XmlNamespaceManager nsMgr = new XmlNamespaceManager(xml.NameTable);
                 nsMgr.AddNamespace("e", NM_SOAP_ENV);
                 nsMgr.AddNamespace("m", MessageNamespace);
-                // The namespaced Fault is tried first, then an unqualified Fault. This null check
-                // is only a gate, because the field reads below always use the namespaced path.
+                // The namespaced Fault is tried first, then an unqualified Fault. The field reads
+                // below start from whichever was found.
                 oFaultNode = xml.SelectSingleNode("//e:Fault", nsMgr);
                 if (oFaultNode == null)
                 {
@@ -164,12 +162,11 @@ namespace DRADEVIO.OpenApiSDKv3.Inner
 
                 // faultcode is required: if the Fault has no faultcode text, .Value throws
                 // NullReferenceException, the catch runs, and the method returns null just as for
-                // a reply with no fault. An unqualified Fault fails the same way, because this
-                // path only matches e:Fault.
-                oFault.faultcode = xml.SelectSingleNode("//e:Fault/faultcode/text()", nsMgr).Value;
-                if (xml.SelectSingleNode("//e:Fault/faultstring/text()", nsMgr) != null)
+                // a reply with no fault.
+                oFault.faultcode = oFaultNode.SelectSingleNode("faultcode/text()").Value;
+                if (oFaultNode.SelectSingleNode("faultstring/text()") != null)
                 {
-                    oFault.faultstring = xml.SelectSingleNode("//e:Fault/faultstring/text()", nsMgr).Value;
+                    oFault.faultstring = oFaultNode.SelectSingleNode("faultstring/text()").Value;
                 }
                 // GetElementsByTagName matches on the qualified name anywhere in the document.
                 // Only the first match is used, and only its first child's value, so a prefixed

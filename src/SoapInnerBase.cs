@@ -159,8 +159,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner
                         cvArray.Add(string.Format("{0}.{1}", temp.ProtocolVersion.Major, temp.ProtocolVersion.Minor));
                     }
 
-                    // ソートして降順に
-                    cvArray.Sort();
+                    // ソートして降順に (as version numbers, so 3.10 comes after 3.2)
+                    cvArray.Sort(System.Collections.Generic.Comparer<object>.Create((a, b) => System.Version.Parse((string)a).CompareTo(System.Version.Parse((string)b))));
                     cvArray.Reverse();
 
                     // デバイス情報
@@ -187,10 +187,12 @@ namespace DRADEVIO.OpenApiSDKv3.Inner
                     }
 
                     // ConnectVersionにあってサポートアドレスにあるものを優先から使用する
+                    bool bAgreed = false;
                     foreach (string ConnectVersionCapa in cvArray)
                     {
                         if (devArray.Contains(ConnectVersionCapa))
                         {
+                            bAgreed = true;
                             string[] arrVersion = new string[2];
                             // The strings were built as "Major.Minor", so the split always yields
                             // two parts.
@@ -200,6 +202,12 @@ namespace DRADEVIO.OpenApiSDKv3.Inner
 
                             break;
                         }
+                    }
+                    // No requested version is one that the device supports.
+                    if (!bAgreed)
+                    {
+                        log("GetISOpenApiVersion", false);
+                        return false;
                     }
                 }
                 // ConnectVersionListが指定されていない場合

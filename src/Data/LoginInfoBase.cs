@@ -23,8 +23,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.Data
         public static readonly bool defEventReserved = false;						// イベント利用予約を行っているか
         public static readonly string defResUri = "";								// Response通知先
         /// <summary>
-        /// This one list instance is created once for the type, and every constructor assigns this
-        /// same instance to arrayAnsRes.
+        /// The starting contents of each instance's own MobileAnswer list; it is copied, not
+        /// shared.
         /// </summary>
         public static readonly ArrayList defAnsResList = new ArrayList();			// MobileAnswer通知先
         #endregion
@@ -73,8 +73,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.Data
             blAuthenticated = defAuthenticated;
             bEventReserved = defEventReserved;
             strResUri = defResUri;
-            // The instance takes the shared defAnsResList by reference, not a new list.
-            arrayAnsRes = defAnsResList;
+            // Each instance gets its own list, so one session's targets stay out of the others.
+            arrayAnsRes = new ArrayList(defAnsResList);
         }
         #endregion
 

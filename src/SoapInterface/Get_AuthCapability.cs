@@ -51,7 +51,11 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 if (CMessageUtility.IsAck(response, objSoapInnerBase.m_MessageNamespace))
                 {
                     // 出力パラメータに変換する
-                    GetResponseToObject(response, objSoapInnerBase.m_MessageNamespace, ref OutData);
+                    if (!GetResponseToObject(response, objSoapInnerBase.m_MessageNamespace, ref OutData))
+                    {
+                        SoapInnerBase.log("Get_AuthCapability", false);
+                        return -7; //"共通:SDK内部障害"
+                    }
 
                     // システムログ
                     SoapInnerBase.log("Get_AuthCapability", true);

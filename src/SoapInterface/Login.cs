@@ -562,7 +562,10 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				if( CMessageUtility.IsAck(sSoapResponse, objInnerBase.m_MessageNamespace) ) {
 					//情報抽出
 					//<cGetAuthCapabilityOPData>
-					GetResponseToObject( sSoapResponse, objInnerBase.m_MessageNamespace, ref OutData );
+					if( !GetResponseToObject( sSoapResponse, objInnerBase.m_MessageNamespace, ref OutData ) ) {
+						SoapInnerBase.log("Get_AuthCapability", false);
+						return((int)CompletionCode.SOAPERR_GETAUTHSETTING);
+					}
 						
 					SoapInnerBase.log("Get_AuthCapability", true);
 				} else {

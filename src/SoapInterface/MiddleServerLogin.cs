@@ -43,10 +43,10 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 					for (j = 0;j < sLoginData.CustomSetting.ValueListList.ValueList[i].ArraySize;j++)
 					{
 						sValuesMessage += string.Format("<Value>{0}</Value>",
-							sLoginData.CustomSetting.ValueListList.ValueList[i].Value[j]);
+							System.Security.SecurityElement.Escape(sLoginData.CustomSetting.ValueListList.ValueList[i].Value[j]));
 					}
 					sValueListMessage += string.Format("<ValueList><Id>{0}</Id><ArraySize>{1}</ArraySize>{2}</ValueList>",
-							sLoginData.CustomSetting.ValueListList.ValueList[i].Id,
+							System.Security.SecurityElement.Escape(sLoginData.CustomSetting.ValueListList.ValueList[i].Id),
 							sLoginData.CustomSetting.ValueListList.ValueList[i].ArraySize,
 							sValuesMessage);
 				}
@@ -57,7 +57,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
 			//Login入力電文生成
 			string sAppReqMessage = "<AppReqLogin><TimeOut>{0}</TimeOut><Language>{1}</Language><CustomSetting><Id>{2}</Id>{3}</CustomSetting></AppReqLogin>";
-			sReqMessage = string.Format(sAppReqMessage, sLoginData.Timeout, sLoginData.Language, sLoginData.CustomSetting.Id, sCustomMessage);
+			sReqMessage = string.Format(sAppReqMessage, sLoginData.Timeout, sLoginData.Language, System.Security.SecurityElement.Escape(sLoginData.CustomSetting.Id), sCustomMessage);
 
 			SoapInnerBase.xmllog("Login Request", sReqMessage);
 			try

@@ -46,7 +46,9 @@ namespace OpenApiSDKv3Inner.Tests
             string ack = string.Format(Envelope, "<m:AppResLogin xmlns:m=\"" + Ns + "\"><AuthKey>k1</AuthKey><AuthNo>7</AuthNo></m:AppResLogin>");
             Assert.Null(CMessageUtility.GetFault(ack, Ns));
             Assert.True(CMessageUtility.IsAck(ack, Ns));
-            Assert.True(CMessageUtility.IsAck(string.Format(Envelope, "<Fault/>"), Ns));
+            string plainFault = string.Format(Envelope, "<Fault><faultcode>Client</faultcode><detail><Result><ErrorDetails>AuthKeyInvalid</ErrorDetails></Result></detail></Fault>");
+            Assert.False(CMessageUtility.IsAck(plainFault, Ns));
+            Assert.Equal("Client", CMessageUtility.GetFault(plainFault, Ns).faultcode);
             Assert.Equal("k1", CMessageUtility.ExtractAuthKey(ack, Ns));
             Assert.Equal("7", CMessageUtility.GetResponseNode(ack, Ns, "/AuthNo"));
             Assert.Equal("", CMessageUtility.GetResponseNode(ack, Ns, "/LockKey"));
@@ -88,6 +90,8 @@ namespace OpenApiSDKv3Inner.Tests
             Assert.False(login.GetIsLogin(5));
             Assert.True(login.RemoveTable(5));
             Assert.Equal("shared", login.GetLoginUserName(5));
+            new SoapInnerBase().loginInfo.GetAnsResList(0).Add("http://target");
+            Assert.Empty(new SoapInnerBase().loginInfo.GetAnsResList(0));
 
             OpenApiErrInfo errors = new OpenApiErrInfo(3);
             Assert.Equal("No Error", errors.GetDescription(3));
@@ -101,29 +105,33 @@ namespace OpenApiSDKv3Inner.Tests
         }
 
         [Fact]
-        public void LogWriterFollowsTheSettingsFile()
+        public void LogWriterFollowsTheSettingsFileInTheAppFolder()
         {
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
+            string settings = Path.Combine(AppContext.BaseDirectory, "PSNSettingData.xml");
+            string log = Path.Combine(AppContext.BaseDirectory, "mine.log");
             string previous = Environment.CurrentDirectory;
             Environment.CurrentDirectory = dir;
             try
             {
-                File.WriteAllText("PSNSettingData.xml", "<Settings><IsLogRequired WriteLog=\"true\" WriteLogFileName=\"mine.log\"/></Settings>");
+                File.WriteAllText(settings, "<Settings><IsLogRequired WriteLog=\"true\" WriteLogFileName=\"mine.log\"/></Settings>");
                 CLogWriter.LoadLogSettings();
                 CLogWriter.WriteLog("first line");
                 CLogWriter.WriteLog("second line");
-                Assert.Equal(new[] { "first line", "second line" }, File.ReadAllLines("mine.log"));
+                Assert.Equal(new[] { "first line", "second line" }, File.ReadAllLines(log));
 
-                File.WriteAllText("PSNSettingData.xml", "<Settings><IsLogRequired WriteLog=\"false\" WriteLogFileName=\"\"/></Settings>");
+                File.WriteAllText(settings, "<Settings><IsLogRequired WriteLog=\"false\" WriteLogFileName=\"\"/></Settings>");
                 CLogWriter.LoadLogSettings();
                 CLogWriter.WriteLog("not written");
-                Assert.Equal(2, File.ReadAllLines("mine.log").Length);
+                Assert.Equal(2, File.ReadAllLines(log).Length);
             }
             finally
             {
-                File.WriteAllText("PSNSettingData.xml", "<Settings><IsLogRequired WriteLog=\"true\" WriteLogFileName=\"PSNLog.csv\"/></Settings>");
+                File.WriteAllText(settings, "<Settings><IsLogRequired WriteLog=\"true\" WriteLogFileName=\"PSNLog.csv\"/></Settings>");
                 CLogWriter.LoadLogSettings();
+                File.Delete(settings);
+                File.Delete(log);
                 Environment.CurrentDirectory = previous;
                 Directory.Delete(dir, true);
             }

@@ -58,6 +58,7 @@ namespace OpenApiSDKv3Inner.Tests
             Assert.Equal(-1, Connect("127.0.0.1", Versions("3.1", "3.5"), false, out inner, out output));
             Assert.Equal(1, output.ComInf.ConnectVersionList.ConnectVersion[0].ProtocolVersion.Minor);
             Assert.Equal("http://www.dradevio.com/service/OpenAPI-3-1", inner.m_MessageNamespace);
+            Assert.Equal(-5, Connect("127.0.0.1", Versions("3.5"), false, out inner, out output));
         }
 
         [Fact]
@@ -216,11 +217,11 @@ namespace OpenApiSDKv3Inner.Tests
             login.CustomSetting.ValueListList.ValueList = new cControlValueList[1];
             login.CustomSetting.ValueListList.ValueList[0].Id = "code";
             login.CustomSetting.ValueListList.ValueList[0].ArraySize = 1;
-            login.CustomSetting.ValueListList.ValueList[0].Value = new[] { "1234" };
+            login.CustomSetting.ValueListList.ValueList[0].Value = new[] { "R&D" };
             MiddleServerLogin middle = new MiddleServerLogin();
             Assert.Equal(-1, middle.Execute(inner, login));
             Assert.Equal(middle.m_AuthKey, inner.m_AuthKey);
-            Assert.Contains("<Value>1234</Value>", Device.State.LastRequest);
+            Assert.Contains("<Value>R&amp;D</Value>", Device.State.LastRequest);
 
             login.CustomSetting.Id = "other";
             Assert.Equal(-25, new MiddleServerLogin().Execute(inner, login));
@@ -256,6 +257,9 @@ namespace OpenApiSDKv3Inner.Tests
             Assert.Equal(2, output.AuthCapability.AuthenticationServerInfoList.ArraySize);
             Assert.Equal(2, output.AuthCapability.AuthenticationServerInfoList.AuthenticationServerInfo[1].Index);
             Assert.Equal("ldap-backup", output.AuthCapability.AuthenticationServerInfoList.AuthenticationServerInfo[1].ServerName);
+
+            SetState("Replies/AppReqGetAuthCapability/AuthCapability/AuthenticationServerInfoList/ArraySize", "1");
+            Assert.Equal(-7, new Get_AuthCapability().Execute(inner, ref output));
         }
 
         [Fact]
