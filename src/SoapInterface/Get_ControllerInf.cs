@@ -43,17 +43,19 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
         public Int32 Execute(SoapInnerBase objInnerBase, ref Outer.Struct.cGetControllerInfOPData OutputData)
         {
             // The three requests run in this fixed order, each catching its own errors, so one
-            // failing does not stop the others.
+            // failing does not stop the others. The first failing request's code is returned.
             try
             {
                 // Fills ControllerDetailList.
-                GetDeviceInfoDetail_System(objInnerBase, ref OutputData);
+                int ret = GetDeviceInfoDetail_System(objInnerBase, ref OutputData);
                 // Fills ReportPrintList.
-                GetDeviceInfoDetail_ReportPrintList(objInnerBase, ref OutputData);
+                int next = GetDeviceInfoDetail_ReportPrintList(objInnerBase, ref OutputData);
+                if (ret == Inner.Data.Enum.RET_OK) ret = next;
                 // Fills PdlInfoList.
-                GetDeviceInfoDetail_PdlInfoList(objInnerBase, ref OutputData);
+                next = GetDeviceInfoDetail_PdlInfoList(objInnerBase, ref OutputData);
+                if (ret == Inner.Data.Enum.RET_OK) ret = next;
 
-                return Inner.Data.Enum.RET_OK;
+                return ret;
             }
             catch (System.Exception e)    // 想定外の例外発生
             {
@@ -68,7 +70,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
         /// </summary>
         /// <param name="objInnerBase">イニシャライザ</param>
         /// <param name="OutputData">出力用構造体</param>
-        private void GetDeviceInfoDetail_System(SoapInnerBase objInnerBase,
+        private int GetDeviceInfoDetail_System(SoapInnerBase objInnerBase,
                  ref Outer.Struct.cGetControllerInfOPData OutputData)
         {
             string strAuthKey = objInnerBase.m_AuthKey;
@@ -85,24 +87,30 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 xml = objInnerBase.m_Req.Request(strCommand, intRetry, intRetryInterval, send);
                 this.m_Response = xml;
                 
-                // On a fault, this part of OutputData keeps its prior contents, and only m_Fault
-                // records the failure.
+                // On a fault, this part of OutputData keeps its prior contents, m_Fault records
+                // the failure and RET_NG_FAULT is returned.
                 if (CMessageUtility.IsAck(xml, objInnerBase.m_MessageNamespace))
                 {
-                    GetResponseNode_System(
+                    if (!GetResponseNode_System(
                                     m_Response,
-                                    ref OutputData);
+                                    ref OutputData))
+                    {
+                        return Inner.Data.Enum.RET_NG_EXCEPT;
+                    }
                 }
                 else
                 {
                     m_Fault = CMessageUtility.GetFault(xml, objInnerBase.m_MessageNamespace);
                     System.Diagnostics.Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return Inner.Data.Enum.RET_NG_FAULT;
                 }
             }
             catch (System.Exception e)
             {
                 System.Diagnostics.Debug.WriteLine(e);
+                return Inner.Data.Enum.RET_NG_EXCEPT;
             }
+            return Inner.Data.Enum.RET_OK;
         }
 
         /// <summary>
@@ -110,7 +118,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
         /// </summary>
         /// <param name="objInnerBase">イニシャライザ</param>
         /// <param name="OutputData">出力用構造体</param>
-        private void GetDeviceInfoDetail_ReportPrintList(SoapInnerBase objInnerBase,
+        private int GetDeviceInfoDetail_ReportPrintList(SoapInnerBase objInnerBase,
                  ref Outer.Struct.cGetControllerInfOPData OutputData)
         {
             string strAuthKey = objInnerBase.m_AuthKey;
@@ -128,20 +136,26 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
                 if (CMessageUtility.IsAck(xml, objInnerBase.m_MessageNamespace))
                 {
-                    GetResponseNode_ReportPrintList(
+                    if (!GetResponseNode_ReportPrintList(
                                     m_Response,
-                                    ref OutputData);
+                                    ref OutputData))
+                    {
+                        return Inner.Data.Enum.RET_NG_EXCEPT;
+                    }
                 }
                 else
                 {
                     m_Fault = CMessageUtility.GetFault(xml, objInnerBase.m_MessageNamespace);
                     System.Diagnostics.Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return Inner.Data.Enum.RET_NG_FAULT;
                 }
             }
             catch (System.Exception e)
             {
                 System.Diagnostics.Debug.WriteLine(e);
+                return Inner.Data.Enum.RET_NG_EXCEPT;
             }
+            return Inner.Data.Enum.RET_OK;
         }
 
         /// <summary>
@@ -149,7 +163,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
         /// </summary>
         /// <param name="objInnerBase">イニシャライザ</param>
         /// <param name="OutputData">出力用構造体</param>
-        private void GetDeviceInfoDetail_PdlInfoList(SoapInnerBase objInnerBase,
+        private int GetDeviceInfoDetail_PdlInfoList(SoapInnerBase objInnerBase,
                  ref Outer.Struct.cGetControllerInfOPData OutputData)
         {
             string strAuthKey = objInnerBase.m_AuthKey;
@@ -167,20 +181,26 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
                 if (CMessageUtility.IsAck(xml, objInnerBase.m_MessageNamespace))
                 {
-                    GetResponseNode_PdlInfoList(
+                    if (!GetResponseNode_PdlInfoList(
                                     m_Response,
-                                    ref OutputData);
+                                    ref OutputData))
+                    {
+                        return Inner.Data.Enum.RET_NG_EXCEPT;
+                    }
                 }
                 else
                 {
                     m_Fault = CMessageUtility.GetFault(xml, objInnerBase.m_MessageNamespace);
                     System.Diagnostics.Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return Inner.Data.Enum.RET_NG_FAULT;
                 }
             }
             catch (System.Exception e)
             {
                 System.Diagnostics.Debug.WriteLine(e);
+                return Inner.Data.Enum.RET_NG_EXCEPT;
             }
+            return Inner.Data.Enum.RET_OK;
         }
 
         /// <summary>
@@ -188,11 +208,11 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
         /// </summary>
         /// <param name="xmlMessage">レスポンス解析内容</param>
         /// <param name="OutputData">出力用構造体</param>
-        private void GetResponseNode_System(string xmlMessage, ref Outer.Struct.cGetControllerInfOPData OutputData)
+        private bool GetResponseNode_System(string xmlMessage, ref Outer.Struct.cGetControllerInfOPData OutputData)
         {
             XmlDocument XmlDoc = new XmlDocument();
             // A parse failure here is outside the try block, so it reaches the caller's catch,
-            // which swallows it.
+            // which returns RET_NG_EXCEPT.
             XmlDoc.LoadXml(xmlMessage);
 
             XmlNode node;
@@ -208,7 +228,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                     // above 32767.
                     OutputData.ControllerInfList.ControllerDetailList.ArraySize = Int16.Parse(XmlDoc.SelectSingleNode("//ControllerInfoList/ArraySize/text()").Value);
                     // Example: ArraySize 3 gives indices 0 to 2, and a fourth ControllerInfo
-                    // element would throw IndexOutOfRangeException, which the catch swallows.
+                    // element would throw IndexOutOfRangeException, which the catch turns into false.
                     OutputData.ControllerInfList.ControllerDetailList.ControllerInfo = new cControllerInf[OutputData.ControllerInfList.ControllerDetailList.ArraySize];
                     XmlNodeList nodes = XmlDoc.SelectNodes("//ControllerInfoList/ControllerInfo");
 
@@ -251,7 +271,9 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             {
                 System.Diagnostics.Debug.WriteLine(e);
                 node = null;
+                return false;
             }
+            return true;
         }
 
         /// <summary>
@@ -259,7 +281,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
         /// </summary>
         /// <param name="xmlMessage">レスポンス解析内容</param>
         /// <param name="OutputData">出力用構造体</param>
-        private void GetResponseNode_ReportPrintList(string xmlMessage, ref Outer.Struct.cGetControllerInfOPData OutputData)
+        private bool GetResponseNode_ReportPrintList(string xmlMessage, ref Outer.Struct.cGetControllerInfOPData OutputData)
         {
             XmlDocument XmlDoc = new XmlDocument();
             XmlDoc.LoadXml(xmlMessage);
@@ -318,7 +340,9 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             {
                 System.Diagnostics.Debug.WriteLine(e);
                 node = null;
+                return false;
             }
+            return true;
         }
 
         /// <summary>
@@ -326,7 +350,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
         /// </summary>
         /// <param name="xmlMessage">レスポンス解析内容</param>
         /// <param name="OutputData">出力用構造体</param>
-        private void GetResponseNode_PdlInfoList(string xmlMessage, ref Outer.Struct.cGetControllerInfOPData OutputData)
+        private bool GetResponseNode_PdlInfoList(string xmlMessage, ref Outer.Struct.cGetControllerInfOPData OutputData)
         {
             XmlDocument XmlDoc = new XmlDocument();
             XmlDoc.LoadXml(xmlMessage);
@@ -423,7 +447,9 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             {
                 System.Diagnostics.Debug.WriteLine(e);
                 node = null;
+                return false;
             }
+            return true;
         }
 
 

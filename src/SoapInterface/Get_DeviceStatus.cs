@@ -63,11 +63,14 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 // ACKエラーチェック
                 if (CMessageUtility.IsAck(strResponse, objInnerBase.m_MessageNamespace))
                 {
-                    // The bool result of the parse is ignored, so a parse failure still returns
-                    // RET_OK with OutData partly filled.
-                    GetResponseToObject(strResponse,
+                    // A parse failure returns RET_NG_EXCEPT, as an exception would.
+                    if (!GetResponseToObject(strResponse,
                                         objInnerBase.m_MessageNamespace,
-                                        ref OutData);
+                                        ref OutData))
+                    {
+                        SoapInnerBase.log("Get_DeviceStatus", false);
+                        return Inner.Data.Enum.RET_NG_EXCEPT;
+                    }
                     // ログ出力(要求終了、成功)
                     SoapInnerBase.log("Get_DeviceStatus", true);
                 }

@@ -25,26 +25,27 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
         /// <summary>
         /// Runs four requests in a fixed order, and each one fills its own part of OutputData. Each
-        /// step catches its own errors and returns. So one step failing does not stop the others,
-        /// and this method still returns SOAPERR_OK. Fields from a failed step keep whatever value
-        /// they had before. SOAPERR_INNER is returned only for an exception that escapes a step.
+        /// step catches its own errors and returns false. So one step failing does not stop the
+        /// others, and this method then returns SOAPERR_INNER. Fields from a failed step keep
+        /// whatever value they had before. SOAPERR_INNER is also returned for an exception that
+        /// escapes a step.
         /// </summary>
         public int Execute(SoapInnerBase objSoapIB, ref cGetDeviceGeneralOPData OutputData)
         {
             try
             {
                 // Get Company.
-                GetDeviceInfo_Company(objSoapIB, ref OutputData);
+                bool bOk = GetDeviceInfo_Company(objSoapIB, ref OutputData);
                 // Get System.
-                GetDeviceInfoDetail_System(objSoapIB, ref OutputData);
+                bOk &= GetDeviceInfoDetail_System(objSoapIB, ref OutputData);
                 // Get MarketArea.
-                GetDeviceInfoDetail_MarketArea(objSoapIB, ref OutputData);
+                bOk &= GetDeviceInfoDetail_MarketArea(objSoapIB, ref OutputData);
                 // Get Version.
-                GetDeviceInfoDetail_Version(objSoapIB, ref OutputData);
+                bOk &= GetDeviceInfoDetail_Version(objSoapIB, ref OutputData);
 
-                // Reached whenever no step throws out, even if some or all device replies were
-                // faults.
-                return (int)SoapException.ErrorCode.SOAPERR_OK;
+                // Reached whenever no step throws out; a step whose request failed or whose
+                // reply was a fault makes the result SOAPERR_INNER.
+                return bOk ? (int)SoapException.ErrorCode.SOAPERR_OK : (int)SoapException.ErrorCode.SOAPERR_INNER;
             }
             catch (Exception ex)
             {
@@ -57,7 +58,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
         /// <summary>
         /// Get Company.
         /// </summary>
-        private void GetDeviceInfo_Company(SoapInnerBase objInnerBase,ref cGetDeviceGeneralOPData OutputData)
+        private bool GetDeviceInfo_Company(SoapInnerBase objInnerBase,ref cGetDeviceGeneralOPData OutputData)
         {
             // Reads the maker name. The AuthKey is placed into the XML as it is, with no escaping,
             // so a key containing '<' or '&' makes the request malformed.
@@ -86,7 +87,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                     // Assumes GetFault returns a fault with detail and Result filled in. A null
                     // there throws, and the catch below handles it the same as a failed request.
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
-                    return;
+                    return false;
                 }
 
                 // m_Response equals tempResponse here, so it is the reply to this request that is
@@ -96,14 +97,15 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
-                return;
+                return false;
             }
+            return true;
         }
 
         /// <summary>
         /// Get System.
         /// </summary>
-        private void GetDeviceInfoDetail_System(SoapInnerBase objInnerBase, ref cGetDeviceGeneralOPData OutputData)
+        private bool GetDeviceInfoDetail_System(SoapInnerBase objInnerBase, ref cGetDeviceGeneralOPData OutputData)
         {
             // Reads product name, product ID, serial number, interface mode, contacts and the
             // device clock in one request.
@@ -129,7 +131,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                     // Error
                     m_Fault = CMessageUtility.GetFault(tempResponse, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
-                    return;
+                    return false;
                 }
 
                 GetResponseNode_System(m_Response, ref OutputData);
@@ -137,14 +139,15 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
-                return;
+                return false;
             }
+            return true;
         }
 
         /// <summary>
         /// Get MarketArea.
         /// </summary>
-        private void GetDeviceInfoDetail_MarketArea(SoapInnerBase objInnerBase,ref cGetDeviceGeneralOPData OutputData)
+        private bool GetDeviceInfoDetail_MarketArea(SoapInnerBase objInnerBase,ref cGetDeviceGeneralOPData OutputData)
         {
             // Reads the market area and the Fls, Type8K and Type16K settings in one request.
             string tempResponse, tempMessage;
@@ -169,7 +172,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                     // Error
                     m_Fault = CMessageUtility.GetFault(tempResponse, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
-                    return;
+                    return false;
                 }
 
                 GetResponseNode_MarketArea(m_Response, ref OutputData);
@@ -177,14 +180,15 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
-                return;
+                return false;
             }
+            return true;
         }
 
         /// <summary>
         /// Get Version.
         /// </summary>
-        private void GetDeviceInfoDetail_Version(SoapInnerBase objInnerBase,ref cGetDeviceGeneralOPData OutputData)
+        private bool GetDeviceInfoDetail_Version(SoapInnerBase objInnerBase,ref cGetDeviceGeneralOPData OutputData)
         {
             // Reads the list of name and code version pairs.
             string tempResponse, tempMessage;
@@ -209,7 +213,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                     // Error
                     m_Fault = CMessageUtility.GetFault(tempResponse, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
-                    return;
+                    return false;
                 }
                 
                 GetResponseNode_Version(m_Response, ref OutputData);
@@ -217,8 +221,9 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
-                return;
+                return false;
             }
+            return true;
         }
 
         /// <summary>

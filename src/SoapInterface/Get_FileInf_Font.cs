@@ -22,14 +22,16 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             {
                 // Any other PdlType sends nothing and leaves OutputData unchanged, yet still
                 // returns SDK_OK.
+                int ret = (int)eRetCode.SDK_OK;
                 if (InputData.PdlType == eFileInfPdlType.eFileInfPdlType_Pcl)
-                    GetFileInfo_PCL(objInnerBase, InputData, ref OutputData);
+                    ret = GetFileInfo_PCL(objInnerBase, InputData, ref OutputData);
                 else if (InputData.PdlType == eFileInfPdlType.eFileInfPdlType_Ps)
-                    GetFileInfo_PS(objInnerBase, InputData, ref OutputData);
+                    ret = GetFileInfo_PS(objInnerBase, InputData, ref OutputData);
 
-                // The helper methods catch their own exceptions, so SDK_OK is returned even when
-                // the request failed or the reply could not be parsed.
-                return (int)eRetCode.SDK_OK;
+                // The helper methods catch their own exceptions and return SDK_ERR_FAIL for a
+                // fault and SDK_ERR_COMMUNICATION for a failed request or a reply that could not
+                // be parsed.
+                return ret;
             }
             catch (Exception e)
             {
@@ -38,7 +40,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             }
         }
 
-        private void GetFileInfo_PCL(SoapInnerBase objInnerBase, cGetFileInfFontIPData InputData, ref cGetFileInfFontOPData OutputData)
+        private int GetFileInfo_PCL(SoapInnerBase objInnerBase, cGetFileInfFontIPData InputData, ref cGetFileInfFontOPData OutputData)
         {
             string commandStr = "AppReqGetFileInfo";
 
@@ -63,29 +65,30 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 if (CMessageUtility.IsAck(strResponse, objInnerBase.m_MessageNamespace))
                 {
                     // 返却電文から形式F_INFOの情報を取得する
-                    GetResponseNode_PCL(m_Response, objInnerBase.m_MessageNamespace,
-                        ref OutputData);
+                    if (!GetResponseNode_PCL(m_Response, objInnerBase.m_MessageNamespace,
+                        ref OutputData))
+                        return (int)eRetCode.SDK_ERR_COMMUNICATION;
 
-                    return;
+                    return (int)eRetCode.SDK_OK;
                 }
                 else
                 {
                     m_Fault = CMessageUtility.GetFault(strResponse, objInnerBase.m_MessageNamespace);  // エラーを取得
                     // A fault with no detail throws here, and that exception is caught below and
-                    // only traced.
+                    // returned as SDK_ERR_COMMUNICATION.
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
-                    return;
+                    return (int)eRetCode.SDK_ERR_FAIL;
                 }
             }
             catch (Exception e)
             {
                 Debug.WriteLine(e);
-                return;
+                return (int)eRetCode.SDK_ERR_COMMUNICATION;
             }
         }
 
         //返却電文から形式F_INFOの情報を取得する
-        protected void GetResponseNode_PCL(string xmlMessage, string MessageNamespace,
+        protected bool GetResponseNode_PCL(string xmlMessage, string MessageNamespace,
             ref cGetFileInfFontOPData OutputData)
         {
             XmlDocument doc = new XmlDocument();
@@ -116,15 +119,14 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
                 foreach (XmlNode childrenNode in nodeList)
                 {
-                    // A path starting with // searches the whole document, not the current node,
-                    // so Item(m) picks the m-th match overall. Each field list must therefore line
-                    // up one to one with the DownloadFont nodes.
-                    OutputData.FileInf.FileInfo[m].DownloadFileID = System.Int64.Parse(childrenNode.SelectNodes("//DownloadFont/DownloadFileID/text()", nshelper).Item(m).Value);
-                    OutputData.FileInf.FileInfo[m].Name = childrenNode.SelectNodes("//DownloadFont/Name/text()", nshelper).Item(m).Value;
+                    // Each field is read from this DownloadFont's own child element, so an empty
+                    // field gives "" and does not shift the later entries.
+                    OutputData.FileInf.FileInfo[m].DownloadFileID = System.Int64.Parse(childrenNode.SelectSingleNode("DownloadFileID", nshelper).InnerText);
+                    OutputData.FileInf.FileInfo[m].Name = childrenNode.SelectSingleNode("Name", nshelper).InnerText;
                     OutputData.FileInf.FileInfo[m].PdlType = eDownloadFontPdlType.eDownloadFontPdlType_Pcl;
 
                     //Source
-                    aNamespce1 = childrenNode.SelectNodes("//DownloadFont/Source/text()", nshelper).Item(m).Value;
+                    aNamespce1 = childrenNode.SelectSingleNode("Source", nshelper).InnerText;
                     // Matching is case sensitive; any other text, such as "hdd", maps to
                     // eDownloadFontSource_Error.
                     switch (aNamespce1)
@@ -143,23 +145,25 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                             break;
                     }
 
-                    OutputData.FileInf.FileInfo[m].Number = int.Parse(childrenNode.SelectNodes("//DownloadFont/Number/text()", nshelper).Item(m).Value);
+                    OutputData.FileInf.FileInfo[m].Number = int.Parse(childrenNode.SelectSingleNode("Number", nshelper).InnerText);
                     // Id is the only query here made without the namespace manager; with no "m"
                     // prefix in the path, the result is the same.
-                    OutputData.FileInf.FileInfo[m].Id = int.Parse(childrenNode.SelectNodes("//DownloadFont/Id/text()").Item(m).Value);
+                    OutputData.FileInf.FileInfo[m].Id = int.Parse(childrenNode.SelectSingleNode("Id").InnerText);
                     m++;
                 }
             }
             catch (Exception e)
             {
-                // Parse errors are only traced. The caller cannot tell a full result from a
-                // partial one.
+                // A parse error returns false, so the caller reports it; OutputData keeps what
+                // was filled before it.
                 Debug.WriteLine(e);
                 nodeList = null;
+                return false;
             }
+            return true;
         }
 
-        private void GetFileInfo_PS(SoapInnerBase objInnerBase, cGetFileInfFontIPData InputData, ref cGetFileInfFontOPData OutputData)
+        private int GetFileInfo_PS(SoapInnerBase objInnerBase, cGetFileInfFontIPData InputData, ref cGetFileInfFontOPData OutputData)
         {
             string commandStr = "AppReqGetFileInfo";
 
@@ -180,27 +184,28 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 if (CMessageUtility.IsAck(strResponse, objInnerBase.m_MessageNamespace))
                 {
                     // 返却電文から形式F_INFOの情報を取得する
-                    GetResponseNode_PS(m_Response, objInnerBase.m_MessageNamespace,
-                        ref OutputData);
+                    if (!GetResponseNode_PS(m_Response, objInnerBase.m_MessageNamespace,
+                        ref OutputData))
+                        return (int)eRetCode.SDK_ERR_COMMUNICATION;
 
-                    return;
+                    return (int)eRetCode.SDK_OK;
                 }
                 else
                 {
                     m_Fault = CMessageUtility.GetFault(strResponse, objInnerBase.m_MessageNamespace);  // エラーを取得
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
-                    return;
+                    return (int)eRetCode.SDK_ERR_FAIL;
                 }
             }
             catch (Exception e)
             {
                 Debug.WriteLine(e);
-                return;
+                return (int)eRetCode.SDK_ERR_COMMUNICATION;
             }
         }
 
         //返却電文から形式F_INFOの情報を取得する
-        protected void GetResponseNode_PS(string xmlMessage, string MessageNamespace,
+        protected bool GetResponseNode_PS(string xmlMessage, string MessageNamespace,
             ref cGetFileInfFontOPData OutputData)
         {
             XmlDocument doc = new XmlDocument();
@@ -225,15 +230,15 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 aSearchName = "//DownloadFontList/DownloadFont";
                 nodeList = doc.SelectNodes(aSearchName, nshelper);
 
-                // Each field is read from a document-wide list at index m, as in the PCL form.
+                // Each field is read from this DownloadFont's own child element, as in the PCL form.
                 foreach (XmlNode childrenNode in nodeList)
                 {
-                    OutputData.FileInf.FileInfo[m].DownloadFileID = System.Int64.Parse(childrenNode.SelectNodes("//DownloadFont/DownloadFileID/text()", nshelper).Item(m).Value);
-                    OutputData.FileInf.FileInfo[m].Name = childrenNode.SelectNodes("//DownloadFont/Name/text()", nshelper).Item(m).Value;
+                    OutputData.FileInf.FileInfo[m].DownloadFileID = System.Int64.Parse(childrenNode.SelectSingleNode("DownloadFileID", nshelper).InnerText);
+                    OutputData.FileInf.FileInfo[m].Name = childrenNode.SelectSingleNode("Name", nshelper).InnerText;
                     OutputData.FileInf.FileInfo[m].PdlType = eDownloadFontPdlType.eDownloadFontPdlType_Ps;
 
                     //Source
-                    aNamespce1 = childrenNode.SelectNodes("//DownloadFont/Source/text()", nshelper).Item(m).Value;
+                    aNamespce1 = childrenNode.SelectSingleNode("Source", nshelper).InnerText;
                     switch (aNamespce1)
                     {
                         case "Hdd":
@@ -256,7 +261,9 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             {
                 Debug.WriteLine(e);
                 nodeList = null;
+                return false;
             }
+            return true;
         }
     }
 }

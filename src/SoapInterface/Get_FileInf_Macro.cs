@@ -31,16 +31,17 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface {
             // escapes outside them, such as reading InputData.ObtainCondition.
             try {
                 // pdlに応じて処理を実行
+                // The inner methods return -1 on success, -4 on a fault reply, and -7 when the
+                // request throws or the reply cannot be parsed. A PdlType that is neither Pcl nor
+                // Ps sends no request at all and returns -1.
+                int ret = -1;
                 if (InputData.PdlType == eFileInfPdlType.Pcl) {
-                    GetFileInfo_PCL(objInnerBase, InputData, ref OutputData);
+                    ret = GetFileInfo_PCL(objInnerBase, InputData, ref OutputData);
                 }
                 else if (InputData.PdlType == eFileInfPdlType.Ps) {
-                    GetFileInfo_PS(objInnerBase, InputData, ref OutputData);
+                    ret = GetFileInfo_PS(objInnerBase, InputData, ref OutputData);
                 }
-                // Reached whenever nothing escapes. That covers a fault reply, a parse failure and
-                // a PdlType that is neither Pcl nor Ps, where no request is sent at all. Callers
-                // cannot tell these apart by the return value.
-                return -1;
+                return ret;
             } catch (Exception e) {
                 Debug.WriteLine(e);
                 // Returned only for an exception thrown outside the inner methods' own try blocks.
@@ -54,7 +55,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface {
         /// <param name="objInnerBase">SoapInnerBaseクラスのオブジェクト</param>
         /// <param name="InputData">入力パラメータ</param>
         /// <param name="OutputData">出力パラメータ</param>
-        private void GetFileInfo_PCL(SoapInnerBase objInnerBase, cGetFileInfMacroIPData InputData, ref cGetFileInfMacroOPData OutputData) {
+        private int GetFileInfo_PCL(SoapInnerBase objInnerBase, cGetFileInfMacroIPData InputData, ref cGetFileInfMacroOPData OutputData) {
             string strEventType = "AppReqGetFileInfo";
             // Placeholders: {0} is the auth key, {1} the first offset and {2} the number of
             // entries. The key is inserted without XML escaping, so it must not contain markup
@@ -76,17 +77,22 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface {
                 // afterwards.
                 m_Response = strResponse;
                 if (CMessageUtility.IsAck(strResponse, objInnerBase.m_MessageNamespace)) {
-                    GetResponseNode_PCL(m_Response, objInnerBase.m_MessageNamespace, ref OutputData);
+                    if (!GetResponseNode_PCL(m_Response, objInnerBase.m_MessageNamespace, ref OutputData)) {
+                        return -7;
+                    }
                 } else {
                     // m_Fault is set only on a non-ack reply. On an ack it keeps whatever value an
                     // earlier call left there.
                     m_Fault = CMessageUtility.GetFault(strResponse, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return -4;
                 }
             }
             catch (Exception e) {
                 Debug.WriteLine(e);
+                return -7;
             }
+            return -1;
         }
         //-------------
         /// <summary>
@@ -95,7 +101,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface {
         /// <param name="xmlMessage">Soapメッセージ</param>
         /// <param name="MessageNamespace">メッセージの名前空間</param>
         /// <param name="OutputData">出力パラメータ</param>
-        protected void GetResponseNode_PCL(string xmlMessage, string MessageNamespace, ref cGetFileInfMacroOPData OutputData) {
+        protected bool GetResponseNode_PCL(string xmlMessage, string MessageNamespace, ref cGetFileInfMacroOPData OutputData) {
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(xmlMessage);
 
@@ -116,13 +122,12 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface {
                 // paths match element names that are in no namespace.
                 nodes = doc.SelectNodes("//DownloadMacroList/DownloadMacro", nsMgr);
                 foreach (XmlNode node in nodes) {
-                    // A path starting with // searches the whole document, not just this node.
-                    // Item(index) therefore picks the index-th DownloadFileID overall, which pairs
-                    // values with entries only when each DownloadMacro has exactly one of each
-                    // child. A missing child makes Item return null, and the Value access throws.
-                    OutputData.FileInf.FileInfo[index].DownloadFileID = long.Parse(node.SelectNodes("//DownloadMacro/DownloadFileID/text()", nsMgr).Item(index).Value);
+                    // Each field is read from this DownloadMacro's own child element, so an empty
+                    // field gives "" and does not shift the later entries. A missing child makes
+                    // SelectSingleNode return null, and the InnerText access throws.
+                    OutputData.FileInf.FileInfo[index].DownloadFileID = long.Parse(node.SelectSingleNode("DownloadFileID", nsMgr).InnerText);
                     OutputData.FileInf.FileInfo[index].PdlType = eDownloadMacroPdlType.Pcl;
-                    string strSource = node.SelectNodes("//DownloadMacro/Source/text()", nsMgr).Item(index).Value;
+                    string strSource = node.SelectSingleNode("Source", nsMgr).InnerText;
                     switch (strSource) {
                         case "Hdd":					// HDD
                             OutputData.FileInf.FileInfo[index].Source = eDownloadMacroSource.HDD;
@@ -138,16 +143,18 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface {
                             break;
                     }
                     // This call passes no namespace manager, unlike the other field lookups.
-                    OutputData.FileInf.FileInfo[index].Id = int.Parse(node.SelectNodes("//DownloadMacro/Id/text()").Item(index).Value);
+                    OutputData.FileInf.FileInfo[index].Id = int.Parse(node.SelectSingleNode("Id").InnerText);
                     index++;
                 }
             }
             catch (Exception e) {
                 // Any parse or index error ends the loop. OutputData then keeps whatever was
-                // assigned before the error, and nothing tells the caller.
+                // assigned before the error, and the false result tells the caller.
                 Debug.WriteLine(e);
                 nodes = null;
+                return false;
             }
+            return true;
         }
         //-------------
         /// <summary>
@@ -156,7 +163,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface {
         /// <param name="objInnerBase">SoapInnerBaseクラスのオブジェクト</param>
         /// <param name="InputData">入力パラメータ</param>
         /// <param name="OutputData">出力パラメータ</param>
-        private void GetFileInfo_PS(SoapInnerBase objInnerBase, cGetFileInfMacroIPData InputData, ref cGetFileInfMacroOPData OutputData) {
+        private int GetFileInfo_PS(SoapInnerBase objInnerBase, cGetFileInfMacroIPData InputData, ref cGetFileInfMacroOPData OutputData) {
             string strEventType = "AppReqGetFileInfo";
             // Identical to the PCL request except that PdlType is Ps.
             string strFormatCmdFileStr = "<AppReqGetFileInfo><OperatorInfo><AuthKey>{0}</AuthKey></OperatorInfo><RequestItem>Macro</RequestItem><PdlType>Ps</PdlType><ObtainCondition><Type>OffsetList</Type><OffsetRange><Start>{1}</Start><Length>{2}</Length></OffsetRange></ObtainCondition></AppReqGetFileInfo>";
@@ -170,16 +177,21 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface {
                 strResponse = objInnerBase.m_Req.Request(strEventType, nTimeout, nCommunicationFlag, strQueryInfo);
                 m_Response = strResponse;
                 if (CMessageUtility.IsAck(strResponse, objInnerBase.m_MessageNamespace)) {
-                    GetResponseNode_PS(m_Response, objInnerBase.m_MessageNamespace, ref OutputData);
+                    if (!GetResponseNode_PS(m_Response, objInnerBase.m_MessageNamespace, ref OutputData)) {
+                        return -7;
+                    }
                 }
                 else {
                     m_Fault = CMessageUtility.GetFault(strResponse, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return -4;
                 }
             }
             catch (Exception e) {
                 Debug.WriteLine(e);
+                return -7;
             }
+            return -1;
         }
         //-------------
         /// <summary>
@@ -188,7 +200,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface {
         /// <param name="xmlMessage">Soapメッセージ</param>
         /// <param name="MessageNamespace">メッセージの名前空間</param>
         /// <param name="OutputData">出力パラメータ</param>
-        protected void GetResponseNode_PS(string xmlMessage, string MessageNamespace, ref cGetFileInfMacroOPData OutputData) {
+        protected bool GetResponseNode_PS(string xmlMessage, string MessageNamespace, ref cGetFileInfMacroOPData OutputData) {
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(xmlMessage);
 
@@ -204,12 +216,11 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface {
                 int index = 0;
                 nodes = doc.SelectNodes("//DownloadMacroList/DownloadMacro", nsMgr);
                 foreach (XmlNode node in nodes) {
-                    OutputData.FileInf.FileInfo[index].DownloadFileID = long.Parse(node.SelectNodes("//DownloadMacro/DownloadFileID/text()", nsMgr).Item(index).Value);
-                    // Name is looked up with the same document-wide index pairing as the other
-                    // fields.
-                    OutputData.FileInf.FileInfo[index].Name = node.SelectNodes("//DownloadMacro/Name/text()", nsMgr).Item(index).Value;
+                    OutputData.FileInf.FileInfo[index].DownloadFileID = long.Parse(node.SelectSingleNode("DownloadFileID", nsMgr).InnerText);
+                    // Name is read from this entry's own child element, as the other fields are.
+                    OutputData.FileInf.FileInfo[index].Name = node.SelectSingleNode("Name", nsMgr).InnerText;
                     OutputData.FileInf.FileInfo[index].PdlType = eDownloadMacroPdlType.Ps;
-                    string strSource = node.SelectNodes("//DownloadMacro/Source/text()", nsMgr).Item(index).Value;
+                    string strSource = node.SelectSingleNode("Source", nsMgr).InnerText;
                     switch (strSource) {
                         case "Hdd":					// HDD
                             OutputData.FileInf.FileInfo[index].Source = eDownloadMacroSource.HDD;
@@ -227,7 +238,9 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface {
             catch (Exception e) {
                 Debug.WriteLine(e);
                 nodes = null;
+                return false;
             }
+            return true;
         }
 
     }

@@ -58,7 +58,11 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				if (CMessageUtility.IsAck(strRes, objInnerBase.m_MessageNamespace))
 				{
 					// Parses m_Response, which holds the same string as strRes at this point.
-					this.GetResponseNode(m_Response, ref OutputData);
+					if (!this.GetResponseNode(m_Response, ref OutputData))
+					{
+						SoapInnerBase.log("Get_Interface_Setting" + strLogMessage, false);
+						return (int)eSDKReturnNum.WEB_ERROR;
+					}
 					SoapInnerBase.log("Get_Interface_Setting" + strLogMessage, true);
 				}
 				else
@@ -85,8 +89,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 		/// </summary>
 		/// <param name="xmlMessage"        : xmlMessage></param>
 		/// <param name="OutputData"        : cGetInterfaceSettingOPData></param>		
-		/// <returns>void</returns>
-		protected void GetResponseNode(string xmlMessage, ref cGetInterfaceSettingOPData OutputData)
+		/// <returns>false when the reply cannot be read</returns>
+		protected bool GetResponseNode(string xmlMessage, ref cGetInterfaceSettingOPData OutputData)
 		{
 			XmlDocument doc = new XmlDocument();
 			XmlNode node;
@@ -281,10 +285,12 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 			{
 				// Log
 				Debug.WriteLine(ex);
-				// Parse errors are swallowed here, so the caller gets no signal and OutputData
-				// keeps whatever was assigned before the failure.
+				// Parse errors return false, and OutputData keeps whatever was assigned before
+				// the failure.
 				node = null;
+				return false;
 			}
+			return true;
 		}
 		#endregion
 

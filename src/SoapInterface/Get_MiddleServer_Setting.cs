@@ -79,9 +79,12 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 if (CMessageUtility.IsAck(res, objInnerBase.m_MessageNamespace))
                 {
                     // This runs only after the acknowledgement check passes. Any exception or
-                    // parse failure inside it is handled there, so Execute still reaches the
-                    // success path and returns -1 with OutData possibly only partly filled.
-                    GetResponseToObject(res, objInnerBase.m_MessageNamespace, ref OutData);
+                    // parse failure inside it is handled there and returns -7.
+                    if (!GetResponseToObject(res, objInnerBase.m_MessageNamespace, ref OutData))
+                    {
+                        SoapInnerBase.log("Get_MiddleServer_Setting", false);
+                        return -7;
+                    }
                 }
                 else
                 {
@@ -92,7 +95,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                     return -4;	// DEVICEエラー
                 }
                 SoapInnerBase.log("Get_MiddleServer_Setting", true);
-                // A return of -1 means success here even if GetResponseToObject returned false.
                 return -1;		// 正常終了
 
             }
@@ -100,7 +102,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             {
                 Debug.WriteLine(ex);
                 // Exceptions from the request itself or from the acknowledgement check map to -7.
-                // Parse errors never reach here, because GetResponseToObject catches them itself.
+                // Parse errors never reach here, because GetResponseToObject catches them itself
+                // and its false result is returned as -7 above.
                 return -7;	// 本体メソッドエラー
             }
         }

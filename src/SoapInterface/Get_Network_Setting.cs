@@ -41,31 +41,31 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             try
             {
                 //取得
-                GetDeviceInfoDetail_TcipGeneral(objInnerBase,ref OutputData);
+                bool bOk = GetDeviceInfoDetail_TcipGeneral(objInnerBase,ref OutputData);
                 // TcpipGeneral runs first, but no later step reads what it stored, so the order
                 // only decides which response ends up in m_Response and m_Fault. Each area is
                 // fetched with its own round trip.
-                GetDeviceInfoDetail_Lpr(objInnerBase,ref OutputData);
-                GetDeviceInfoDetail_RawPort(objInnerBase, ref OutputData);
-                GetDeviceInfoDetail_Ipp(objInnerBase,ref OutputData);
-                GetDeviceInfoDetail_Ftpd(objInnerBase,ref OutputData);
-                GetDeviceInfoDetail_FtpClient(objInnerBase,ref OutputData);
-                GetDeviceInfoDetail_Http(objInnerBase,ref OutputData);
-                GetDeviceInfoDetail_MailSend(objInnerBase,ref OutputData);
-                GetDeviceInfoDetail_MailReceive(objInnerBase,ref OutputData);
-                GetDeviceInfoDetail_Slp(objInnerBase,ref OutputData);
-                GetDeviceInfoDetail_Ldap(objInnerBase,ref OutputData);
-                GetDeviceInfoDetail_OpenApi(objInnerBase,ref OutputData);
-                GetDeviceInfoDetail_Filtering(objInnerBase,ref OutputData);
-                GetDeviceInfoDetail_Ntp(objInnerBase,ref OutputData);
-                GetDeviceInfoDetail_NetWare(objInnerBase,ref OutputData);
-                GetDeviceInfoDetail_AppleTalk(objInnerBase, ref OutputData);
-                GetDeviceInfoDetail_WindowsNetwork(objInnerBase,ref OutputData);
-                GetDeviceInfoDetail_NetworkFax(objInnerBase,ref OutputData);
-                // Each per-area method catches its own exceptions. A device that rejects or
-                // garbles one area leaves that area's field as it was and the loop goes on, so -1
-                // means every request was attempted, not that every area was filled.
-                return (-1);
+                bOk &= GetDeviceInfoDetail_Lpr(objInnerBase,ref OutputData);
+                bOk &= GetDeviceInfoDetail_RawPort(objInnerBase, ref OutputData);
+                bOk &= GetDeviceInfoDetail_Ipp(objInnerBase,ref OutputData);
+                bOk &= GetDeviceInfoDetail_Ftpd(objInnerBase,ref OutputData);
+                bOk &= GetDeviceInfoDetail_FtpClient(objInnerBase,ref OutputData);
+                bOk &= GetDeviceInfoDetail_Http(objInnerBase,ref OutputData);
+                bOk &= GetDeviceInfoDetail_MailSend(objInnerBase,ref OutputData);
+                bOk &= GetDeviceInfoDetail_MailReceive(objInnerBase,ref OutputData);
+                bOk &= GetDeviceInfoDetail_Slp(objInnerBase,ref OutputData);
+                bOk &= GetDeviceInfoDetail_Ldap(objInnerBase,ref OutputData);
+                bOk &= GetDeviceInfoDetail_OpenApi(objInnerBase,ref OutputData);
+                bOk &= GetDeviceInfoDetail_Filtering(objInnerBase,ref OutputData);
+                bOk &= GetDeviceInfoDetail_Ntp(objInnerBase,ref OutputData);
+                bOk &= GetDeviceInfoDetail_NetWare(objInnerBase,ref OutputData);
+                bOk &= GetDeviceInfoDetail_AppleTalk(objInnerBase, ref OutputData);
+                bOk &= GetDeviceInfoDetail_WindowsNetwork(objInnerBase,ref OutputData);
+                bOk &= GetDeviceInfoDetail_NetworkFax(objInnerBase,ref OutputData);
+                // Each per-area method catches its own exceptions. A device that rejects one area,
+                // or answers it with malformed XML, leaves that area's field as it was and the
+                // loop goes on; any such area makes the result -7.
+                return bOk ? (-1) : (-7);
             }
             catch (Exception ex)
             {
@@ -80,10 +80,10 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
         /// <summary>
         /// Asks the device for the TcpipGeneral area and, on an acknowledged reply, copies it into
-        /// OutputData.GetNetworkInf.TcpipGeneral. Every failure, whether transport, fault reply or
-        /// parse error, is written to the debug output and swallowed, so the caller never sees it.
+        /// OutputData.GetNetworkInf.TcpipGeneral. Every failure is written to the debug output; a
+        /// transport failure or a fault reply returns false, and a parse error is not reported.
         /// </summary>
-        void GetDeviceInfoDetail_TcipGeneral(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
+        bool GetDeviceInfoDetail_TcipGeneral(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
         {
             string response;
             string request;
@@ -129,21 +129,24 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                     // If the fault text has no detail or Result part, the resulting exception is
                     // caught below like any other failure.
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return false;
                 }
 
             }
             catch (Exception ex)
             {
-                // The exception is written to the debug output and swallowed, so the caller cannot
-                // tell this area failed. OutputData keeps its previous value for TcpipGeneral.
+                // The exception is written to the debug output and false is returned.
+                // OutputData keeps its previous value for TcpipGeneral.
                 Debug.WriteLine(ex);
+                return false;
             }
+            return true;
         }
         /// <summary>
         /// Same request, acknowledge and parse sequence as TcpipGeneral, for the Lpr area. A
-        /// failure is written to the debug output only.
+        /// failure is written to the debug output and returns false.
         /// </summary>
-        void GetDeviceInfoDetail_Lpr(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
+        bool GetDeviceInfoDetail_Lpr(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
         {
             string response;
             string request;
@@ -171,19 +174,22 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 {
                     m_Fault = CMessageUtility.GetFault(response, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return false;
                 }
 
             }
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
+                return false;
             }
+            return true;
         }
         /// <summary>
         /// Same sequence for the RawPort area. A failure leaves OutputData.GetNetworkInf.RawPort
         /// unchanged.
         /// </summary>
-        void GetDeviceInfoDetail_RawPort(SoapInnerBase objInnerBase, ref cGetNetworkSettingOPData OutputData)
+        bool GetDeviceInfoDetail_RawPort(SoapInnerBase objInnerBase, ref cGetNetworkSettingOPData OutputData)
         {
             string response;
             string request;
@@ -211,18 +217,21 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 {
                     m_Fault = CMessageUtility.GetFault(response, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return false;
                 }
 
             }
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
+                return false;
             }
+            return true;
         }
         /// <summary>
         /// Same sequence for the Ipp area.
         /// </summary>
-        void GetDeviceInfoDetail_Ipp(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
+        bool GetDeviceInfoDetail_Ipp(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
         {
             string response;
             string request;
@@ -250,20 +259,23 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 {
                     m_Fault = CMessageUtility.GetFault(response, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return false;
                 }
 
             }
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
+                return false;
             }
+            return true;
         }
 
         /// <summary>
         /// Same sequence for the Ftpd area. RequestItem and the parsed element name are both
         /// "Ftpd".
         /// </summary>
-        void GetDeviceInfoDetail_Ftpd(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
+        bool GetDeviceInfoDetail_Ftpd(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
         {
             string response;
             string request;
@@ -291,19 +303,22 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 {
                     m_Fault = CMessageUtility.GetFault(response, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return false;
                 }
 
             }
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
+                return false;
             }
+            return true;
         }
 
         /// <summary>
         /// Same sequence for the FtpClient area.
         /// </summary>
-        void GetDeviceInfoDetail_FtpClient(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
+        bool GetDeviceInfoDetail_FtpClient(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
         {
             string response;
             string request;
@@ -331,18 +346,21 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 {
                     m_Fault = CMessageUtility.GetFault(response, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return false;
                 }
 
             }
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
+                return false;
             }
+            return true;
         }
         /// <summary>
         /// Same sequence for the Http area.
         /// </summary>
-        void GetDeviceInfoDetail_Http(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
+        bool GetDeviceInfoDetail_Http(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
         {
             string response;
             string request;
@@ -370,19 +388,22 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 {
                     m_Fault = CMessageUtility.GetFault(response, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return false;
                 }
 
             }
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
+                return false;
             }
+            return true;
         }
 
         /// <summary>
         /// Same sequence for the MailSend area.
         /// </summary>
-        void GetDeviceInfoDetail_MailSend(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
+        bool GetDeviceInfoDetail_MailSend(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
         {
             string response;
             string request;
@@ -410,18 +431,21 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 {
                     m_Fault = CMessageUtility.GetFault(response, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return false;
                 }
 
             }
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
+                return false;
             }
+            return true;
         }
         /// <summary>
         /// Same sequence for the MailReceive area.
         /// </summary>
-        void GetDeviceInfoDetail_MailReceive(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
+        bool GetDeviceInfoDetail_MailReceive(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
         {
             string response;
             string request;
@@ -449,19 +473,22 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 {
                     m_Fault = CMessageUtility.GetFault(response, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return false;
                 }
 
             }
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
+                return false;
             }
+            return true;
         }
 
         /// <summary>
         /// Same sequence for the Slp area.
         /// </summary>
-        void GetDeviceInfoDetail_Slp(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
+        bool GetDeviceInfoDetail_Slp(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
         {
             string response;
             string request;
@@ -489,20 +516,23 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 {
                     m_Fault = CMessageUtility.GetFault(response, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return false;
                 }
 
             }
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
+                return false;
             }
+            return true;
         }
 
         /// <summary>
         /// LDAP情報を取得
         /// </summary>
         /// <param name="objInnerBase">アプリケーションで機能情報を使用するためのOpenAPI情報インスタンス</param>
-        void GetDeviceInfoDetail_Ldap(SoapInnerBase objInnerBase, ref cGetNetworkSettingOPData OutputData)
+        bool GetDeviceInfoDetail_Ldap(SoapInnerBase objInnerBase, ref cGetNetworkSettingOPData OutputData)
         {
             // Same sequence for the Ldap area.
             string response;
@@ -531,20 +561,23 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 {
                     m_Fault = CMessageUtility.GetFault(response, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return false;
                 }
 
             }
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
+                return false;
             }
+            return true;
         }
 
         /// <summary>
         /// OpenApi情報を取得
         /// </summary>
         /// <param name="objInnerBase">アプリケーションで機能情報を使用するためのOpenAPI情報インスタンス</param>
-        void GetDeviceInfoDetail_OpenApi(SoapInnerBase objInnerBase, ref cGetNetworkSettingOPData OutputData)
+        bool GetDeviceInfoDetail_OpenApi(SoapInnerBase objInnerBase, ref cGetNetworkSettingOPData OutputData)
         {
             // Same sequence for the OpenApi area. The reply is parsed into cOpenAPIInf.
             string response;
@@ -573,19 +606,22 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 {
                     m_Fault = CMessageUtility.GetFault(response, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return false;
                 }
 
             }
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
+                return false;
             }
+            return true;
         }
 
         /// <summary>
         /// Same sequence for the Filtering area.
         /// </summary>
-        void GetDeviceInfoDetail_Filtering(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
+        bool GetDeviceInfoDetail_Filtering(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
         {
             string response;
             string request;
@@ -613,19 +649,22 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 {
                     m_Fault = CMessageUtility.GetFault(response, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return false;
                 }
 
             }
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
+                return false;
             }
+            return true;
         }
 
         /// <summary>
         /// Same sequence for the Ntp area.
         /// </summary>
-        void GetDeviceInfoDetail_Ntp(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
+        bool GetDeviceInfoDetail_Ntp(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
         {
             string response;
             string request;
@@ -653,19 +692,22 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 {
                     m_Fault = CMessageUtility.GetFault(response, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return false;
                 }
 
             }
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
+                return false;
             }
+            return true;
         }
 
         /// <summary>
         /// Same sequence for the NetWare area.
         /// </summary>
-        void GetDeviceInfoDetail_NetWare(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
+        bool GetDeviceInfoDetail_NetWare(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
         {
             string response;
             string request;
@@ -693,18 +735,21 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 {
                     m_Fault = CMessageUtility.GetFault(response, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return false;
                 }
 
             }
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
+                return false;
             }
+            return true;
         }
         /// <summary>
         /// Same sequence for the AppleTalk area.
         /// </summary>
-        void GetDeviceInfoDetail_AppleTalk(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
+        bool GetDeviceInfoDetail_AppleTalk(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
         {
             string response;
             string request;
@@ -732,20 +777,23 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 {
                     m_Fault = CMessageUtility.GetFault(response, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return false;
                 }
 
             }
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
+                return false;
             }
+            return true;
         }
 
 
         /// <summary>
         /// Same sequence for the WindowsNetwork area.
         /// </summary>
-        void GetDeviceInfoDetail_WindowsNetwork(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
+        bool GetDeviceInfoDetail_WindowsNetwork(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
         {
             string response;
             string request;
@@ -773,20 +821,23 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 {
                     m_Fault = CMessageUtility.GetFault(response, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return false;
                 }
 
             }
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
+                return false;
             }
+            return true;
         }
 
         /// <summary>
         /// Same sequence for the NetworkFax area. It is the last call in Execute, so its reply is
         /// what m_Response holds afterwards.
         /// </summary>
-        void GetDeviceInfoDetail_NetworkFax(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
+        bool GetDeviceInfoDetail_NetworkFax(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
         {
             string response;
             string request;
@@ -814,13 +865,16 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 {
                     m_Fault = CMessageUtility.GetFault(response, objInnerBase.m_MessageNamespace);
                     Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return false;
                 }
 
             }
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
+                return false;
             }
+            return true;
         }
         /// <summary>
         /// Parses an acknowledged reply and stores its TcpipGeneral element as a cTcpipGeneral. The

@@ -59,9 +59,12 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				// Checking the message from the system
 				if (CMessageUtility.IsAck(result, objInnerBase.m_MessageNamespace))
 				{
-					// As in the other requests, a failed parse is not reported, so NO_ERROR can
-					// come back with default flags.
-					this.GetResponseToObject(result, objInnerBase.m_MessageNamespace, ref OutData);
+					// A failed parse returns WEB_ERROR, as an exception would.
+					if (!this.GetResponseToObject(result, objInnerBase.m_MessageNamespace, ref OutData))
+					{
+						SoapInnerBase.log("Get_SupportFunction", false);
+						return (int)eSDKReturnNum.WEB_ERROR;
+					}
 					SoapInnerBase.log("Get_SupportFunction", true);
 				}
 				else

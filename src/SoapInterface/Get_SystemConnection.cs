@@ -41,13 +41,13 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
         /// <returns></returns>
         public Int32 Execute(SoapInnerBase objInnerBase, ref Outer.Struct.cGetSystemConnection OutputData)
         {
-            // GetSystemConnection catches its own exceptions, so this handler only sees exceptions
-            // thrown outside that method.
+            // GetSystemConnection catches its own exceptions and returns RET_NG_FAULT or
+            // RET_NG_EXCEPT for them, so this handler only sees exceptions thrown outside that
+            // method.
             try
             {
                 // 要求
-                GetSystemConnection(objInnerBase, ref OutputData);
-                return Inner.Data.Enum.RET_OK;
+                return GetSystemConnection(objInnerBase, ref OutputData);
             }
             catch (System.Exception e)    // 想定外の例外発生
             {
@@ -62,7 +62,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
         /// </summary>
         /// <param name="objInnerBase">イニシャライザ</param>
         /// <param name="OutputData">出力用構造体</param>
-        private void GetSystemConnection(SoapInnerBase objInnerBase,
+        private int GetSystemConnection(SoapInnerBase objInnerBase,
                  ref Outer.Struct.cGetSystemConnection OutputData)
         {
             // The same command serves several device-info items; the RequestItem element in the
@@ -91,23 +91,28 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 // the caller passed it.
                 if (CMessageUtility.IsAck(xml, objInnerBase.m_MessageNamespace))
                 {
-                    GetResponseNode(
+                    if (!GetResponseNode(
                                     m_Response,
                                     objInnerBase.m_MessageNamespace,
-                                    ref OutputData);
+                                    ref OutputData))
+                    {
+                        return Inner.Data.Enum.RET_NG_EXCEPT;
+                    }
                 }
                 else
                 {
                     m_Fault = CMessageUtility.GetFault(xml, objInnerBase.m_MessageNamespace);
-                    // Fault details go only to debug output; the caller must inspect m_Fault to
-                    // learn of the failure.
+                    // Fault details go to debug output and m_Fault; the caller gets RET_NG_FAULT.
                     System.Diagnostics.Debug.WriteLine(m_Fault.detail.Result.ErrorDetails);
+                    return Inner.Data.Enum.RET_NG_FAULT;
                 }
             }
             catch (System.Exception e)
             {
                 System.Diagnostics.Debug.WriteLine(e);
+                return Inner.Data.Enum.RET_NG_EXCEPT;
             }
+            return Inner.Data.Enum.RET_OK;
         }
 
         /// <summary>
@@ -116,7 +121,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
         /// <param name="xmlMessage">レスポンス解析内容</param>
         /// <param name="MessageNamespace">レスポンスネームスペース</param>
         /// <param name="OutputData">出力用構造体</param>
-        protected void GetResponseNode(string xmlMessage, string MessageNamespace, ref Outer.Struct.cGetSystemConnection OutputData)
+        protected bool GetResponseNode(string xmlMessage, string MessageNamespace, ref Outer.Struct.cGetSystemConnection OutputData)
         {
             // LoadXml throws on malformed text; that exception propagates to the caller, because
             // it happens before the try block.
@@ -159,10 +164,11 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             catch (System.Exception e)
             {
                 // A missing element or text node ends parsing here, so flags not yet reached keep
-                // their earlier values.
+                // their earlier values, and the false result tells the caller.
                 System.Diagnostics.Debug.WriteLine(e);
-
+                return false;
             }
+            return true;
         }
     }
 }

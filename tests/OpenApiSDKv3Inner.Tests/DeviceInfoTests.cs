@@ -157,6 +157,19 @@ namespace OpenApiSDKv3Inner.Tests
             Assert.Equal(1, output.FileInf.ArraySize);
             Assert.Equal("Helvetica", output.FileInf.FileInfo[0].Name);
             Assert.Equal(eDownloadFontPdlType.eDownloadFontPdlType_Ps, output.FileInf.FileInfo[0].PdlType);
+            SetState("FileInfo[@RequestItem='Font'][@PdlType='Ps']/DownloadFont/DownloadFileID", "x");
+            Assert.Equal(-7, new Get_FileInf_Font().Execute(inner, input, ref output));
+
+            // An empty name stays with its own font; a bad number is reported.
+            SetState("FileInfo[@RequestItem='Font'][@PdlType='Pcl']/DownloadFont[1]/Name", "");
+            input.PdlType = eFileInfPdlType.Pcl;
+            input.ObtainCondition.OffsetRange.Length = 3;
+            output = new cGetFileInfFontOPData();
+            Assert.Equal(-1, new Get_FileInf_Font().Execute(inner, input, ref output));
+            Assert.Equal(new[] { "", "Gothic", "Mincho" }, output.FileInf.FileInfo.Select(f => f.Name));
+            Assert.Equal(23, output.FileInf.FileInfo[2].Id);
+            SetState("FileInfo[@RequestItem='Font'][@PdlType='Pcl']/DownloadFont[3]/Number", "x");
+            Assert.Equal(-7, new Get_FileInf_Font().Execute(inner, input, ref output));
         }
 
         [Fact]
@@ -181,6 +194,8 @@ namespace OpenApiSDKv3Inner.Tests
             Assert.Equal(eDownloadMacroPdlType.Ps, output.FileInf.FileInfo[1].PdlType);
             Assert.Equal(eDownloadMacroSource.RAM, output.FileInf.FileInfo[0].Source);
             Assert.Equal("stamp.ps", output.FileInf.FileInfo[1].Name);
+            SetState("FileInfo[@RequestItem='Macro'][@PdlType='Ps']/DownloadMacro[2]/DownloadFileID", "x");
+            Assert.Equal(-7, new Get_FileInf_Macro().Execute(inner, input, ref output));
         }
 
         [Fact]
@@ -223,6 +238,9 @@ namespace OpenApiSDKv3Inner.Tests
             Assert.Equal("Card login", inf.ScreenInf.Authentication.Title);
             Assert.Equal(3, inf.ScreenInf.Authentication.ExtensionSetting.Type);
             Assert.Equal("Card reader", inf.ScreenInf.Authentication.ExtensionSetting.Name);
+
+            SetState("Replies/AppReqGetMiddleServerSetting/ControlList/ArraySize", "3");
+            Assert.Equal(-7, new Get_MiddleServer_Setting().Execute(Connect(), input, ref output));
         }
 
         [Fact]
@@ -238,24 +256,24 @@ namespace OpenApiSDKv3Inner.Tests
 
             Get_Device_General general = new Get_Device_General();
             cGetDeviceGeneralOPData generalData = new cGetDeviceGeneralOPData();
-            Assert.Equal(-1, general.Execute(inner, ref generalData));
+            Assert.Equal(-7, general.Execute(inner, ref generalData));
             Assert.Equal("AuthKeyInvalid", general.m_Fault.detail.Result.ErrorDetails);
             Assert.Null(generalData.GetGeneralInf.Company);
 
             Get_ControllerInf controller = new Get_ControllerInf();
             cGetControllerInfOPData controllerData = new cGetControllerInfOPData();
-            Assert.Equal(-1, controller.Execute(inner, ref controllerData));
+            Assert.Equal(-4, controller.Execute(inner, ref controllerData));
             Assert.Equal("AuthKeyInvalid", controller.m_Fault.detail.Result.ErrorDetails);
             Assert.Null(controllerData.ControllerInfList.PdlInfoList.PdlInfo);
 
             Get_SystemConnection system = new Get_SystemConnection();
             cGetSystemConnection systemData = new cGetSystemConnection();
-            Assert.Equal(-1, system.Execute(inner, ref systemData));
+            Assert.Equal(-4, system.Execute(inner, ref systemData));
             Assert.Equal("AuthKeyInvalid", system.m_Fault.detail.Result.ErrorDetails);
 
             Get_Network_Setting network = new Get_Network_Setting();
             cGetNetworkSettingOPData networkData = new cGetNetworkSettingOPData();
-            Assert.Equal(-1, network.Execute(inner, ref networkData));
+            Assert.Equal(-7, network.Execute(inner, ref networkData));
             Assert.Equal("AuthKeyInvalid", network.m_Fault.detail.Result.ErrorDetails);
             Assert.Null(networkData.GetNetworkInf.Http.Elements);
 
@@ -263,15 +281,44 @@ namespace OpenApiSDKv3Inner.Tests
             cGetFileInfFontIPData fontInput = new cGetFileInfFontIPData();
             fontInput.PdlType = eFileInfPdlType.Pcl;
             cGetFileInfFontOPData fonts = new cGetFileInfFontOPData();
-            Assert.Equal(-1, font.Execute(inner, fontInput, ref fonts));
+            Assert.Equal(-4, font.Execute(inner, fontInput, ref fonts));
             Assert.Equal("AuthKeyInvalid", font.m_Fault.detail.Result.ErrorDetails);
+            fontInput.PdlType = eFileInfPdlType.Ps;
+            Assert.Equal(-4, font.Execute(inner, fontInput, ref fonts));
 
             Get_FileInf_Macro macro = new Get_FileInf_Macro();
             cGetFileInfMacroIPData macroInput = new cGetFileInfMacroIPData();
             macroInput.PdlType = eFileInfPdlType.eFileInfPdlType_Ps;
             cGetFileInfMacroOPData macros = new cGetFileInfMacroOPData();
-            Assert.Equal(-1, macro.Execute(inner, macroInput, ref macros));
+            Assert.Equal(-4, macro.Execute(inner, macroInput, ref macros));
             Assert.Equal("AuthKeyInvalid", macro.m_Fault.detail.Result.ErrorDetails);
+        }
+
+        [Fact]
+        public void InformationJobsWithoutTheDeviceGiveTheExceptionResult()
+        {
+            SoapInnerBase inner = LoggedIn();
+            Device.Stop();
+            cGetDeviceGeneralOPData general = new cGetDeviceGeneralOPData();
+            Assert.Equal(-7, new Get_Device_General().Execute(inner, ref general));
+            cGetControllerInfOPData controller = new cGetControllerInfOPData();
+            Assert.Equal(-7, new Get_ControllerInf().Execute(inner, ref controller));
+            cGetSystemConnection system = new cGetSystemConnection();
+            Assert.Equal(-7, new Get_SystemConnection().Execute(inner, ref system));
+            cGetNetworkSettingOPData network = new cGetNetworkSettingOPData();
+            Assert.Equal(-7, new Get_Network_Setting().Execute(inner, ref network));
+
+            foreach (eFileInfPdlType pdl in new[] { eFileInfPdlType.Pcl, eFileInfPdlType.Ps })
+            {
+                cGetFileInfFontIPData fontInput = new cGetFileInfFontIPData();
+                fontInput.PdlType = pdl;
+                cGetFileInfFontOPData fonts = new cGetFileInfFontOPData();
+                Assert.Equal(-7, new Get_FileInf_Font().Execute(inner, fontInput, ref fonts));
+                cGetFileInfMacroIPData macroInput = new cGetFileInfMacroIPData();
+                macroInput.PdlType = pdl;
+                cGetFileInfMacroOPData macros = new cGetFileInfMacroOPData();
+                Assert.Equal(-7, new Get_FileInf_Macro().Execute(inner, macroInput, ref macros));
+            }
         }
     }
 }
