@@ -93,8 +93,12 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
                 if (CMessageUtility.IsAck(response, objInnerBase.m_MessageNamespace) == true)
                 { // ACKの場合
-                    // The parse result is ignored, so a malformed job list still returns -1.
-                    GetResponseToObject(response, objInnerBase.m_MessageNamespace, ref OutData);
+                    // A job list that fails to parse returns -7, as an exception would.
+                    if (!GetResponseToObject(response, objInnerBase.m_MessageNamespace, ref OutData))
+                    {
+                        SoapInnerBase.log("Get_Job_List", false);
+                        return -7;
+                    }
 
                     SoapInnerBase.log("Get_Job_List", true);
                 }

@@ -92,7 +92,11 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				if( CMessageUtility.IsAck( aResponse, objInnerBase.m_MessageNamespace ) )
 				{
 					// 受信テキストをクラスに変換する 
-					GetResponseToObject( aResponse, objInnerBase.m_MessageNamespace, ref OutData );
+					if( !GetResponseToObject( aResponse, objInnerBase.m_MessageNamespace, ref OutData ) )
+					{
+						SoapInnerBase.log( "Get_Job_Status", false );
+						return -7;
+					}
 					SoapInnerBase.log( "Get_Job_Status", true );
 				}
 				else
@@ -146,7 +150,11 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				if( CMessageUtility.IsAck( aResponse, objInnerBase.m_MessageNamespace ) )
 				{
 					// 受信テキストをクラスに変換する 
-					GetResponseToObject( aResponse, objInnerBase.m_MessageNamespace, ref OutData );
+					if( !GetResponseToObject( aResponse, objInnerBase.m_MessageNamespace, ref OutData ) )
+					{
+						SoapInnerBase.log( "Get_Job_Status", false );
+						return -7;
+					}
 					SoapInnerBase.log( "Get_Job_Status", true );
 				}
 				else
@@ -181,8 +189,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 			try
 			{
 				aDoc.LoadXml(xmlMessage);
-				// GetResponseToObject's result is ignored by both callers, so a reply that acks
-				// but fails to parse still returns -1 with OutData partly filled.
+				// Both callers return -7 when this returns false, so a reply that acks but fails to
+				// parse is reported, with OutData partly filled.
 				XmlNamespaceManager nsmgr = new XmlNamespaceManager(aDoc.NameTable);
 				// The "m" prefix is registered, but none of the XPath expressions below use it, so
 				// they only match elements in no namespace.

@@ -57,9 +57,12 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				/// エラー確認	
 				if (CMessageUtility.IsAck(appResMessage, objInnerBase.m_MessageNamespace))
 				{
-                    // The parse result is ignored, as in the other list requests: parse errors
-                    // still return -1.
-                    GetResponseToObject(appResMessage, objInnerBase.m_MessageNamespace, ref OutData);
+                    // Parse errors return -7, as in the other list requests.
+                    if (!GetResponseToObject(appResMessage, objInnerBase.m_MessageNamespace, ref OutData))
+                    {
+                        SoapInnerBase.log("Get_Job_historyList", false);
+                        return -7;
+                    }
 					SoapInnerBase.log("Get_Job_historyList", true);
 				}
 				else
