@@ -228,7 +228,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                     // above 32767.
                     OutputData.ControllerInfList.ControllerDetailList.ArraySize = Int16.Parse(XmlDoc.SelectSingleNode("//ControllerInfoList/ArraySize/text()").Value);
                     // Example: ArraySize 3 gives indices 0 to 2, and a fourth ControllerInfo
-                    // element would throw IndexOutOfRangeException, which the catch turns into false.
+                    // element would throw IndexOutOfRangeException; the catch then returns false.
                     OutputData.ControllerInfList.ControllerDetailList.ControllerInfo = new cControllerInf[OutputData.ControllerInfList.ControllerDetailList.ArraySize];
                     XmlNodeList nodes = XmlDoc.SelectNodes("//ControllerInfoList/ControllerInfo");
 
