@@ -142,8 +142,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 OutputData.ComInf.ConnectVersionList.ArraySize = 1;
                 OutputData.ComInf.ConnectVersionList.ConnectVersion = new DRADEVIO.OpenApiSDKv3.Outer.Struct.cConnectVersion[1];
                 OutputData.ComInf.ConnectVersionList.ConnectVersion[0] = new DRADEVIO.OpenApiSDKv3.Outer.Struct.cConnectVersion();
-                OutputData.ComInf.ConnectVersionList.ConnectVersion[0].ProtocolVersion.Major = ((DRADEVIO.OpenAPISDK.BaseLayer.DataModels.Version)objSoapInnerBase.m_OapVersion).Major;
-                OutputData.ComInf.ConnectVersionList.ConnectVersion[0].ProtocolVersion.Minor = ((DRADEVIO.OpenAPISDK.BaseLayer.DataModels.Version)objSoapInnerBase.m_OapVersion).Minor;
+                OutputData.ComInf.ConnectVersionList.ConnectVersion[0].ProtocolVersion.Major = objSoapInnerBase.m_OapVersion.Major;
+                OutputData.ComInf.ConnectVersionList.ConnectVersion[0].ProtocolVersion.Minor = objSoapInnerBase.m_OapVersion.Minor;
                 OutputData.ComInf.ConnectVersionList.ConnectVersion[0].ProductID = objSoapInnerBase.m_ProductID;
 
             }

@@ -99,7 +99,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
 				// The UI value decides which detail element is nested inside ButtonInfo. It is
 				// also written as InputType below, so both come from the same field.
-				switch ((eSetupItemUI)InputData.AppInfo.SetupScrn.SetUpItem[i].UI)
+				switch (InputData.AppInfo.SetupScrn.SetUpItem[i].UI)
 				{
 					case eSetupItemUI.UI_DATETIME:
 						work = string.Format("<DateTimeInfo><Default>{0}</Default><Type>{1}</Type><Message>{2}</Message></DateTimeInfo>",

@@ -45,10 +45,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string commandStr = "AppReqGetFileInfo";
 
             string messageStr = "<AppReqGetFileInfo><OperatorInfo><AuthKey>{0}</AuthKey></OperatorInfo><RequestItem>Font</RequestItem><PdlType>Pcl</PdlType><ObtainCondition><Type>OffsetList</Type><OffsetRange><Start>{1}</Start><Length>{2}</Length></OffsetRange></ObtainCondition></AppReqGetFileInfo>";
-            // Start and Length are cast to int. Values outside the int range wrap or truncate
-            // according to the source type.
-            int iStart = (int)InputData.ObtainCondition.OffsetRange.Start;
-            int iLength = (int)InputData.ObtainCondition.OffsetRange.Length;
+            int iStart = InputData.ObtainCondition.OffsetRange.Start;
+            int iLength = InputData.ObtainCondition.OffsetRange.Length;
 
             string strResponse = "";
             // Only the auth key is sent here; unlike Regist_Abbr, this request carries no lock
@@ -168,8 +166,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string commandStr = "AppReqGetFileInfo";
 
             string messageStr = "<AppReqGetFileInfo><OperatorInfo><AuthKey>{0}</AuthKey></OperatorInfo><RequestItem>Font</RequestItem><PdlType>Ps</PdlType><ObtainCondition><Type>OffsetList</Type><OffsetRange><Start>{1}</Start><Length>{2}</Length></OffsetRange></ObtainCondition></AppReqGetFileInfo>";
-            int iStart = (int)InputData.ObtainCondition.OffsetRange.Start;
-            int iLength = (int)InputData.ObtainCondition.OffsetRange.Length;
+            int iStart = InputData.ObtainCondition.OffsetRange.Start;
+            int iLength = InputData.ObtainCondition.OffsetRange.Length;
 
             string strResponse = "";
             string xmlmessage = string.Format(messageStr, objInnerBase.m_AuthKey, iStart, iLength);

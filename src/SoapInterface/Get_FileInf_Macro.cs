@@ -61,10 +61,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface {
             // entries. The key is inserted without XML escaping, so it must not contain markup
             // characters.
             string strFormatCmdFileStr = "<AppReqGetFileInfo><OperatorInfo><AuthKey>{0}</AuthKey></OperatorInfo><RequestItem>Macro</RequestItem><PdlType>Pcl</PdlType><ObtainCondition><Type>OffsetList</Type><OffsetRange><Start>{1}</Start><Length>{2}</Length></OffsetRange></ObtainCondition></AppReqGetFileInfo>";
-            // Start and Length are cast to int before formatting, so the numbers appear in the
-            // request as plain integers, for example Start 0 and Length 10.
-            int startNum = (int)InputData.ObtainCondition.OffsetRange.Start;
-            int length = (int)InputData.ObtainCondition.OffsetRange.Length;
+            int startNum = InputData.ObtainCondition.OffsetRange.Start;
+            int length = InputData.ObtainCondition.OffsetRange.Length;
             string strResponse = "";
             string strQueryInfo = string.Format(strFormatCmdFileStr, objInnerBase.m_AuthKey, startNum, length);
             int nTimeout = 0;
@@ -167,8 +165,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface {
             string strEventType = "AppReqGetFileInfo";
             // Identical to the PCL request except that PdlType is Ps.
             string strFormatCmdFileStr = "<AppReqGetFileInfo><OperatorInfo><AuthKey>{0}</AuthKey></OperatorInfo><RequestItem>Macro</RequestItem><PdlType>Ps</PdlType><ObtainCondition><Type>OffsetList</Type><OffsetRange><Start>{1}</Start><Length>{2}</Length></OffsetRange></ObtainCondition></AppReqGetFileInfo>";
-            int startNum = (int)InputData.ObtainCondition.OffsetRange.Start;
-            int length = (int)InputData.ObtainCondition.OffsetRange.Length;
+            int startNum = InputData.ObtainCondition.OffsetRange.Start;
+            int length = InputData.ObtainCondition.OffsetRange.Length;
             string strResponse = "";
             string strQueryInfo = string.Format(strFormatCmdFileStr, objInnerBase.m_AuthKey, startNum, length);
             int nTimeout = 0;

@@ -528,7 +528,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 			}
 			catch (SoapException ex) {
 				//エラーメッセージを出力する
-				return((int) ex.Code);
+				return(ex.Code);
 			}
 			catch (Exception ex) {
 				System.Diagnostics.Debug.Print(ex.StackTrace);

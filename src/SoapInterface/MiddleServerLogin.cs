@@ -23,8 +23,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 			string sValueListMessage = "";
 			string sValuesMessage = "";
 
-			int MainResult = (int)0;
-			int SubResult = (int)0;
+			int MainResult = 0;
+			int SubResult = 0;
 			int i;
 			int j;
 
