@@ -155,8 +155,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner
                     // ConnectVersionLsit内の情報
                     foreach (cConnectVersion ver in ConnectVersionList.ConnectVersion)
                     {
-                        cConnectVersion temp = ver;
-                        cvArray.Add(string.Format("{0}.{1}", temp.ProtocolVersion.Major, temp.ProtocolVersion.Minor));
+                        cvArray.Add(string.Format("{0}.{1}", ver.ProtocolVersion.Major, ver.ProtocolVersion.Minor));
                     }
 
                     // ソートして降順に (as version numbers, so 3.10 comes after 3.2)
@@ -193,10 +192,9 @@ namespace DRADEVIO.OpenApiSDKv3.Inner
                         if (devArray.Contains(ConnectVersionCapa))
                         {
                             bAgreed = true;
-                            string[] arrVersion = new string[2];
                             // The strings were built as "Major.Minor", so the split always yields
                             // two parts.
-                            arrVersion = ConnectVersionCapa.Split(char.Parse("."));
+                            string[] arrVersion = ConnectVersionCapa.Split('.');
                             m_OapVersion.Major = short.Parse(arrVersion[0]);
                             m_OapVersion.Minor = short.Parse(arrVersion[1]);
 
@@ -299,11 +297,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner
                 LastOapError_FaultRequest = m_Fault.detail.Result.FaultRequest;
                 LastOapError_ErrorDetails = m_Fault.detail.Result.ErrorDetails;
 
-                string hoge = "";
-                if (m_Fault.detail.Result.ErrorDescription != null)
-                {
-                    hoge = m_Fault.detail.Result.ErrorDescription;
-                }
                 Debug.WriteLine("LastOapError_FaultRequest = " + LastOapError_FaultRequest);
                 Debug.WriteLine("LastOapError_ErrorDetails = " + LastOapError_ErrorDetails);
             }

@@ -183,7 +183,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
         }
 
         /// <summary>
-        /// Returns false when no fault was parsed. errDesc is built here but not stored anywhere.
+        /// Returns false when no fault was parsed.
         /// </summary>
         protected bool GetOpenApiError(SoapInnerBase objSoapInnerBase)
         {
@@ -191,9 +191,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             {
                 objSoapInnerBase.LastOapError_FaultRequest = m_Fault.detail.Result.FaultRequest;
                 objSoapInnerBase.LastOapError_ErrorDetails = m_Fault.detail.Result.ErrorDetails;
-                string errDesc = "";
-                if (m_Fault.detail.Result.ErrorDescription != null)
-                    errDesc = m_Fault.detail.Result.ErrorDescription;
                 System.Diagnostics.Debug.WriteLine("LastOapError_FaultRequest = " + objSoapInnerBase.LastOapError_FaultRequest);
                 System.Diagnostics.Debug.WriteLine("LastOapError_ErrorDetails = " + objSoapInnerBase.LastOapError_ErrorDetails);
             }

@@ -129,7 +129,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
                 XmlNodeList enm;
                 int ndx;
-                XmlNode ss;
 
                 foreach (XmlNode node in nodes)
                 {
@@ -306,13 +305,11 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
                             // ndx stays in range because enm.Count was checked against
                             // SelectionNum just above.
-                            foreach (XmlNode nodws in enm)
+                            foreach (XmlNode selection in enm)
                             {
-                                ss = nodws;
-
-                                OutData.AppInnerInfo.AppInfo.SetupScrn.SetUpItem[set].SelectInfo.Selection[ndx].Index = CMessageUtility.GetNodeItemInt(ss, "/SelectionInfo/Index");
-                                OutData.AppInnerInfo.AppInfo.SetupScrn.SetUpItem[set].SelectInfo.Selection[ndx].Name = CMessageUtility.GetNodeItemStr(ss, "/SelectionInfo/Name");
-                                OutData.AppInnerInfo.AppInfo.SetupScrn.SetUpItem[set].SelectInfo.Selection[ndx].Schema = CMessageUtility.GetNodeItemStr(ss, "/SelectionInfo/Schema");
+                                OutData.AppInnerInfo.AppInfo.SetupScrn.SetUpItem[set].SelectInfo.Selection[ndx].Index = CMessageUtility.GetNodeItemInt(selection, "/SelectionInfo/Index");
+                                OutData.AppInnerInfo.AppInfo.SetupScrn.SetUpItem[set].SelectInfo.Selection[ndx].Name = CMessageUtility.GetNodeItemStr(selection, "/SelectionInfo/Name");
+                                OutData.AppInnerInfo.AppInfo.SetupScrn.SetUpItem[set].SelectInfo.Selection[ndx].Schema = CMessageUtility.GetNodeItemStr(selection, "/SelectionInfo/Schema");
                                 ndx++;
 
                             }

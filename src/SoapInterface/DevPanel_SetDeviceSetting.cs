@@ -23,9 +23,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 			/// 
 			/// AppReqPanelAppDevicePanelSetDeviceSetting電文要求作成
 			/// 
-			string sMessage = MESSAGE;
 			// The button names are XML-escaped, so markup characters in them stay text.
-			string appReqMessage = string.Format(sMessage,
+			string appReqMessage = string.Format(MESSAGE,
 				AuthKey,
 				LockKey,
 				System.Security.SecurityElement.Escape(InputData.DeviceSetting.ScanButtonName),

@@ -132,33 +132,15 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				}
 
 
-				// The settings and inputs are held as object and compared through ToString, so
-				// each check relies on the enum member names, such as "None", "NotUse" or
-				// "MiddleServer".
-				object AuthcapabilityPublic		= inputdata.AuthCapability.Public;
-				object AuthcapabilityBoxAdmin	= inputdata.AuthCapability.BoxAdmin;
-				object AuthcapabilityAuthType	= inputdata.AuthCapability.AuthType;
-				object AuthcapabilityTrackType	= inputdata.AuthCapability.TrackType;
-
-				object InputDataLoginType		= InputData.LoginType;
-				object InputDataCommonGUIFlg	= InputData.CommonGUIFlg;
-				object InputDataCommonGUIFlgUsingCommonGui		= InputData.CommonGUIFlg.UsingCommonGui;
-				object InputDataCommonGUIFlgShowSaveCheck = null;
-
-				bool InputDataCommonGUIFlgShowSaveCheckFlg = InputData.CommonGUIFlg.ShowSaveCheck; 
-
-				bool InputDataCommonGUIFlgUserChecked = InputData.CommonGUIFlg.UserChecked; 
-				string InputDataCommonGUIFlgTitle = InputData.CommonGUIFlg.Title; 
-				string InputDataCommonGUIFlgLanguageStr = InputData.CommonGUIFlg.Language.ToString(); 
-
-				object InputDataLoginAuthInfUserEnable = InputData.LoginAuthInf.UserEnable;
+				// The settings and inputs are compared through ToString, so each check relies on
+				// the enum member names, such as "None", "NotUse" or "MiddleServer".
 				long tmpLanelFilter = 0;
 
 				//********************************
 				// User認証チェック
 				// if(LoginAuthInf.UserEnable)
 				//********************************
-				if( Convert.ToBoolean(InputDataLoginAuthInfUserEnable) ) {
+				if( InputData.LoginAuthInf.UserEnable ) {
 					//UserType
 					param.UserType = (EnumUserType)TypeDescriptor.GetConverter(typeof(EnumUserType)).ConvertFrom(InputData.LoginAuthInf.User.UserType.ToString());
 
@@ -193,8 +175,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				if(param.ServerIndex > 0) param.ServerIndexEnable = true;
 
 				//Track認証チェック
-				object InputDataLoginAuthInfTrackEnabel = InputData.LoginAuthInf.TrackEnable;
-				if( Convert.ToBoolean(InputDataLoginAuthInfTrackEnabel) ) {
+				if( InputData.LoginAuthInf.TrackEnable ) {
 					param.TrackName = InputData.LoginAuthInf.Track.Name;
 					param.TrackPassword = InputData.LoginAuthInf.Track.Password;
 				}
@@ -205,34 +186,33 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				//********************************
 
 				//[4-3-3]LoginタイプチェックステップS03
-				if( InputDataLoginType.ToString() == "NotSpecify"  &&  InputDataCommonGUIFlgUsingCommonGui.ToString() == "NotUse"){
+				if( InputData.LoginType.ToString() == "NotSpecify"  &&  InputData.CommonGUIFlg.UsingCommonGui.ToString() == "NotUse"){
 					System.Diagnostics.Debug.Print("    [ERR_PARA](Login)    <Combination Missmatch:LoginType/UseGui>");
 					throw new SoapException(SoapException.ErrorCode.SOAPERR_PARA, null);
 				}
 
 				//[4-3-4]GUI使用設定チェック
-				if(InputDataCommonGUIFlgUsingCommonGui.ToString() != "NotUse"){
+				if(InputData.CommonGUIFlg.UsingCommonGui.ToString() != "NotUse"){
 
-					object InputDataCommonGUIFlgUserTypeFilter = InputData.CommonGUIFlg.UserTypeFilter; 
 					// Each bit of the requested filter survives only if the device allows it. For
 					// example, filter 0x0E on a device with BoxAdmin but without Public gives
 					// 0x0A.
-					if( Convert.ToBoolean(AuthcapabilityPublic) ) {
-						if( (Convert.ToUInt32(InputDataCommonGUIFlgUserTypeFilter)&4)==4 ){	//パブリック
+					if( inputdata.AuthCapability.Public ) {
+						if( (Convert.ToUInt32(InputData.CommonGUIFlg.UserTypeFilter)&4)==4 ){	//パブリック
 							tmpLanelFilter = 4;
 						}
 					}
-					if( Convert.ToBoolean(AuthcapabilityBoxAdmin) ) {
-						if( (Convert.ToUInt32(InputDataCommonGUIFlgUserTypeFilter)&8)==8 ){	//ボックス管理者
+					if( inputdata.AuthCapability.BoxAdmin ) {
+						if( (Convert.ToUInt32(InputData.CommonGUIFlg.UserTypeFilter)&8)==8 ){	//ボックス管理者
 							tmpLanelFilter |= 8;
 						}
 					}
 					// The admin bit 2 is kept without any device check.
-					if( (Convert.ToUInt32(InputDataCommonGUIFlgUserTypeFilter)&2)==2 ){			//管理者
+					if( (Convert.ToUInt32(InputData.CommonGUIFlg.UserTypeFilter)&2)==2 ){			//管理者
 						tmpLanelFilter |= 2;
 					}
 					//トラック認証
-					if( (AuthcapabilityAuthType.ToString() == "None" )&& (AuthcapabilityTrackType.ToString() != "None" ) && (InputDataLoginType.ToString() != "Auth" )) {
+					if( (inputdata.AuthCapability.AuthType.ToString() == "None" )&& (inputdata.AuthCapability.TrackType.ToString() != "None" ) && (InputData.LoginType.ToString() != "Auth" )) {
 						tmpLanelFilter |= 0x10;		
 					}
 
@@ -244,7 +224,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 					}
 
 					//スマートカード挿抜
-					if( Convert.ToBoolean(InputDataCommonGUIFlgShowSaveCheckFlg) ) {
+					if( InputData.CommonGUIFlg.ShowSaveCheck ) {
 						tmpLanelFilter |= 0x40;
 					}
 				}
@@ -254,38 +234,38 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				//********************************
 				// [4-3-5]ログインタイプチェックステップS04
 				// (1)すべて（端末画面とアプリケーション側と）
-				if( InputDataLoginType.ToString() == "All" ){
+				if( InputData.LoginType.ToString() == "All" ){
 					bcheckOpenAPI = true;
 					// "All" with no user data, on a device that needs neither auth, has nothing to
 					// do.
-					if( ! Convert.ToBoolean(InputDataLoginAuthInfUserEnable)
-							&& AuthcapabilityAuthType.ToString() == "None" 
-							&& AuthcapabilityTrackType.ToString() == "None" ){
+					if( ! InputData.LoginAuthInf.UserEnable
+							&& inputdata.AuthCapability.AuthType.ToString() == "None" 
+							&& inputdata.AuthCapability.TrackType.ToString() == "None" ){
 						throw new SoapException(SoapException.ErrorCode.SOAPERR_NONEEDAUTH, null);
 					}
 					bcheckMiddleServer = true;
 
-				} else if( InputDataLoginType.ToString() == "Auth" ) {
+				} else if( InputData.LoginType.ToString() == "Auth" ) {
 					//(2)認証のみ
 					bcheckOpenAPI = true;
 
-				} else if( InputDataLoginType.ToString() == "Track") {
+				} else if( InputData.LoginType.ToString() == "Track") {
 					//(3)トラック認証のみ
-					if( AuthcapabilityTrackType.ToString() == "None") {
+					if( inputdata.AuthCapability.TrackType.ToString() == "None") {
 						throw new SoapException(SoapException.ErrorCode.SOAPERR_NONEEDTRCK, null);
 					}
 
 					bcheckMiddleServer = true;
 
-				} else if( InputDataLoginType.ToString() == "NotSpecify") {
+				} else if( InputData.LoginType.ToString() == "NotSpecify") {
 					//(4)指定なし
-					if( InputDataCommonGUIFlgUsingCommonGui.ToString() == "NotUse") {	
+					if( InputData.CommonGUIFlg.UsingCommonGui.ToString() == "NotUse") {	
 						throw new SoapException(SoapException.ErrorCode.SOAPERR_PARA, null);
 					}
 					bcheckOpenAPI = true;
 					// With no login type given, track auth is checked only when the device
 					// supports it.
-					if( AuthcapabilityTrackType.ToString() != "None") {
+					if( inputdata.AuthCapability.TrackType.ToString() != "None") {
 						bcheckMiddleServer = true;
 					}
 				} else {
@@ -297,9 +277,9 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				// [4-3-6]プロキシ認証パラメータステップS05
 				if(bcheckOpenAPI){
 					// Without user data and without the GUI, no credentials could be sent.
-					if( ! Convert.ToBoolean(InputDataLoginAuthInfUserEnable)
-							&& InputDataCommonGUIFlgUsingCommonGui.ToString() == "NotUse"){
-						if(AuthcapabilityAuthType.ToString() == "None"){
+					if( ! InputData.LoginAuthInf.UserEnable
+							&& InputData.CommonGUIFlg.UsingCommonGui.ToString() == "NotUse"){
+						if(inputdata.AuthCapability.AuthType.ToString() == "None"){
 							throw new SoapException(SoapException.ErrorCode.SOAPERR_NONEEDAUTH, null);
 						}
 						//error
@@ -308,9 +288,9 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 					}
 
 
-					if( Convert.ToBoolean(InputDataLoginAuthInfUserEnable) ) {
+					if( InputData.LoginAuthInf.UserEnable ) {
 						if(param.UserType.ToString() == "User"){
-							if ((InputDataLoginType.ToString() != "NotSpecify") && (AuthcapabilityAuthType.ToString() == "None" )) {
+							if ((InputData.LoginType.ToString() != "NotSpecify") && (inputdata.AuthCapability.AuthType.ToString() == "None" )) {
 								throw new SoapException(SoapException.ErrorCode.SOAPERR_NONEEDAUTH, null);
 							}
 						}
@@ -324,14 +304,14 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 						}
 						if(param.UserType.ToString() == "Public"){
 							// Public and BoxAdmin need device permission only when no GUI is used.
-							if((!Convert.ToBoolean(AuthcapabilityPublic)) && (InputDataCommonGUIFlgUsingCommonGui.ToString() == "NotUse") ){
+							if((!inputdata.AuthCapability.Public) && (InputData.CommonGUIFlg.UsingCommonGui.ToString() == "NotUse") ){
 								//error
 								System.Diagnostics.Debug.Print("    [ERR_PARA](Login)    <Combination Missmatch:Not Permit PublicUser>");
 								throw new SoapException(SoapException.ErrorCode.SOAPERR_PARA, null);
 							}
 						}
 						if(param.UserType.ToString() == "BoxAdmin"){
-							if((!Convert.ToBoolean(AuthcapabilityBoxAdmin)) && (InputDataCommonGUIFlgUsingCommonGui.ToString() == "NotUse") ){
+							if((!inputdata.AuthCapability.BoxAdmin) && (InputData.CommonGUIFlg.UsingCommonGui.ToString() == "NotUse") ){
 								//error
 								System.Diagnostics.Debug.Print("    [ERR_PARA](Login)    <Combination Missmatch:Not Permit BoxAdmin>");
 								throw new SoapException(SoapException.ErrorCode.SOAPERR_PARA, null);
@@ -340,8 +320,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 					}
 					// "All" also needs track auth, so a device without it fails here even if user
 					// auth passed.
-					if( InputDataLoginType.ToString() == "All") {
-						if( AuthcapabilityTrackType.ToString() == "None" ) {
+					if( InputData.LoginType.ToString() == "All") {
+						if( inputdata.AuthCapability.TrackType.ToString() == "None" ) {
 							throw new SoapException(SoapException.ErrorCode.SOAPERR_NONEEDTRCK, null);
 						}
 					}
@@ -351,9 +331,9 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				if(bcheckMiddleServer){
 					// Track credentials can be left out only when the type is NotSpecify or the
 					// GUI is used.
-					if( ! Convert.ToBoolean(InputDataLoginAuthInfTrackEnabel)
-						&& InputDataLoginType.ToString() != "NotSpecify"
-						&& InputDataCommonGUIFlgUsingCommonGui.ToString() == "NotUse"){
+					if( ! InputData.LoginAuthInf.TrackEnable
+						&& InputData.LoginType.ToString() != "NotSpecify"
+						&& InputData.CommonGUIFlg.UsingCommonGui.ToString() == "NotUse"){
 						//error
 						System.Diagnostics.Debug.Print("    [ERR_PARA](Login)    <Combination Missmatch:Need TrackInfo>");
 						throw new SoapException(SoapException.ErrorCode.SOAPERR_PARA, null);
@@ -369,7 +349,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				// それぞれ設定値を代入し、また、パラメーターを生成
 				if(bcheckOpenAPI){
 					//出力;設定値
-					if(InputDataCommonGUIFlgUsingCommonGui.ToString() == "NotUse"){
+					if(InputData.CommonGUIFlg.UsingCommonGui.ToString() == "NotUse"){
 						// Without the GUI no close code is produced, so the default is reported.
 						OutputData.UserGUICloseCode = default(eComGUICloseCode);
 					}
@@ -389,13 +369,11 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				param.Language = (EnumComPanelLanguage)TypeDescriptor.GetConverter(typeof(EnumComPanelLanguage)).ConvertFrom(InputData.Language.ToString());
 				// The custom setting lists are copied only for relay-server devices. Each list's
 				// size comes from its ArraySize field, not from the source array length.
-				if(AuthcapabilityAuthType.ToString() == "MiddleServer") {
-					object InputDataCustomSetting = InputData.CustomSetting;
+				if(inputdata.AuthCapability.AuthType.ToString() == "MiddleServer") {
 					param.CustomSetting.Id = InputData.CustomSetting.Id; 
-					object InputDataCustomSettingValueListListArraySize	= InputData.CustomSetting.ValueListList.ArraySize;
 
 					param.CustomSetting.ValueListList.ArraySize 
-						= Convert.ToInt16(InputDataCustomSettingValueListListArraySize);
+						= InputData.CustomSetting.ValueListList.ArraySize;
 
 					if(param.CustomSetting.ValueListList.ArraySize > 0){
 						param.CustomSetting.ValueListList.ValueList 
@@ -420,27 +398,20 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 //***********************************************************************************
 // 認証
 //***********************************************************************************
-				object[] arg=new object[1];
-				object[] ret=new object[1];
-
-				string	param1 = "";
-				int		param2 = 0;
 				sLoginOPData param3 = new sLoginOPData();
 
 				//認証メソッド選択
-				if( InputDataLoginType.ToString() != "NotSpecify" ) {
+				if( InputData.LoginType.ToString() != "NotSpecify" ) {
 					// The login is sent now only when credentials were given for a check that
 					// applies; otherwise only the GUI fields below are prepared.
-					if((Convert.ToBoolean(InputDataLoginAuthInfUserEnable) && bcheckOpenAPI)
-						|| (Convert.ToBoolean(InputDataLoginAuthInfTrackEnabel) && bcheckMiddleServer)){		//OpenAPI認証
-						arg[0]=param;
-						ret[0]=param3;
+					if((InputData.LoginAuthInf.UserEnable && bcheckOpenAPI)
+						|| (InputData.LoginAuthInf.TrackEnable && bcheckMiddleServer)){		//OpenAPI認証
 
 						try {
 							int iResult;
 							// Only a registered user on a relay-server device goes through the
 							// relay; every other case logs in directly.
-							if (IsMiddleServerAuth(AuthcapabilityAuthType, param.UserType) )
+							if (IsMiddleServerAuth(inputdata.AuthCapability.AuthType, param.UserType) )
 							{
 								MiddleServerLogin	objMiddleServer = new MiddleServerLogin();
 
@@ -477,7 +448,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 							if (typeof(SoapException).FullName == (e.GetType()).FullName && "Connection Timeout" == e.Message) { throw; }
 							// Without the GUI there is no fallback, so any other failure is
 							// reported as SOAPERR_PROXY.
-							if(InputDataCommonGUIFlgUsingCommonGui.ToString() == "NotUse"){
+							if(InputData.CommonGUIFlg.UsingCommonGui.ToString() == "NotUse"){
 								//認証acknowledge返却なくプロキシ認証エラー
 								throw new SoapException(SoapException.ErrorCode.SOAPERR_PROXY, null);
 							} else {
@@ -511,14 +482,14 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				Track_param2 = 0;
 				if(!bDoMiddleServer && bcheckMiddleServer){
 					//トラック認証時の状態
-					if(AuthcapabilityTrackType.ToString() == "Password") {
+					if(inputdata.AuthCapability.TrackType.ToString() == "Password") {
 						Track_param2 = 0x10;
 						param.TrackName = ""; 
 					} else {
 						Track_param2 = 1;
 					}
 					//スマートカード挿抜
-					if(Convert.ToBoolean(InputDataCommonGUIFlgShowSaveCheckFlg)){
+					if(InputData.CommonGUIFlg.ShowSaveCheck){
 						// 0x100000 is the smart-card flag in the GUI track flags, matching 0x40 in
 						// the user filter above.
 						Track_param2 |= 0x100000;

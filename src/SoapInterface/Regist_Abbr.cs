@@ -84,8 +84,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
         {
             // The Auto and OverWrite values are not escaped; as bools they format to True/False
             // and are lowercased in Execute.
-            string strtmp = string.Format("<CreateCondition><Auto>{0}</Auto><OverWrite>{1}</OverWrite></CreateCondition>", InputData.CreateCondition.Auto, InputData.CreateCondition.OverWrite);
-            return strtmp;
+            return string.Format("<CreateCondition><Auto>{0}</Auto><OverWrite>{1}</OverWrite></CreateCondition>", InputData.CreateCondition.Auto, InputData.CreateCondition.OverWrite);
         }
 
         private string MakeXml_Abbr(ref cRegistAbbrIPData InputData)
