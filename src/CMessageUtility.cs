@@ -61,7 +61,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner
             // As in ExtractAuthKey, malformed XML throws here because it is outside the try.
             XmlDocument xml = new XmlDocument();
             xml.LoadXml(xmlMessage);
-            XmlNode oAuthKeyNode;
+            XmlNode oResponseNode;
             XmlNamespaceManager nsMgr = new XmlNamespaceManager(xml.NameTable);
             nsMgr.AddNamespace("m", MessageNamespace);
             try
@@ -70,20 +70,20 @@ namespace DRADEVIO.OpenApiSDKv3.Inner
                 // full path from the root element, for example "Envelope/Body/Value". Without a
                 // namespace manager, a prefixed NodeName makes SelectSingleNode throw, and that is
                 // caught and returned as "".
-                oAuthKeyNode = xml.SelectSingleNode(string.Format("/{0}/text()", NodeName));
+                oResponseNode = xml.SelectSingleNode(string.Format("/{0}/text()", NodeName));
             }
             catch (System.Exception ex)
             {
                 System.Diagnostics.Debug.WriteLine(ex);
-                oAuthKeyNode = null;
+                oResponseNode = null;
             }
-            if (oAuthKeyNode == null)
+            if (oResponseNode == null)
             {
                 return "";
             }
             else
             {
-                return oAuthKeyNode.Value;
+                return oResponseNode.Value;
             }
         }
 
@@ -99,19 +99,19 @@ namespace DRADEVIO.OpenApiSDKv3.Inner
             // not false.
             XmlDocument xml = new XmlDocument();
             xml.LoadXml(xmlMessage);
-            XmlNode oAuthKeyNode;
+            XmlNode oFaultNode;
             XmlNamespaceManager nsMgr = new XmlNamespaceManager(xml.NameTable);
             nsMgr.AddNamespace("env", NM_SOAP_ENV);
             try
             {
                 // A Fault in the SOAP 1.1 envelope namespace counts as a failure, and so does a
                 // Fault element with no namespace, as in GetFault.
-                oAuthKeyNode = xml.SelectSingleNode("//env:Fault", nsMgr);
-                if (oAuthKeyNode == null)
+                oFaultNode = xml.SelectSingleNode("//env:Fault", nsMgr);
+                if (oFaultNode == null)
                 {
-                    oAuthKeyNode = xml.SelectSingleNode("//Fault");
+                    oFaultNode = xml.SelectSingleNode("//Fault");
                 }
-                if (oAuthKeyNode == null)
+                if (oFaultNode == null)
                 {
                     // A reply with no Fault anywhere, including a reply with no envelope at all,
                     // counts as success.
@@ -125,7 +125,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner
             catch (System.Exception ex)
             {
                 System.Diagnostics.Debug.WriteLine(ex);
-                oAuthKeyNode = null;
+                oFaultNode = null;
                 return false;
             }
         }

@@ -165,10 +165,10 @@ namespace DRADEVIO.OpenApiSDKv3.Inner
                     // デバイス情報
                     deviceList = doc.SelectNodes("/Configuration/SupportVersionList/SupportVersion");
                     int cnt = 0;
-                    foreach (XmlNode ndys in deviceList)
+                    foreach (XmlNode supportVersion in deviceList)
                     {
                         // メジャーバージョン100未満のバージョンのみ使用する
-                        if (int.Parse(ndys.SelectNodes("//SupportVersion/OpenApiVersion/ProtocolVersion/Major/text()").Item(cnt).Value) >= 100)
+                        if (int.Parse(supportVersion.SelectNodes("//SupportVersion/OpenApiVersion/ProtocolVersion/Major/text()").Item(cnt).Value) >= 100)
                         {
                             // 100以上のメジャーバージョンは使用しない
                             cnt++;
@@ -177,8 +177,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner
                             continue;
                         }
 
-                        string capa = string.Format("{0}.{1}", ndys.SelectNodes("//SupportVersion/OpenApiVersion/ProtocolVersion/Major/text()").Item(cnt).Value,
-                                                    ndys.SelectNodes("//SupportVersion/OpenApiVersion/ProtocolVersion/Minor/text()").Item(cnt).Value);
+                        string capa = string.Format("{0}.{1}", supportVersion.SelectNodes("//SupportVersion/OpenApiVersion/ProtocolVersion/Major/text()").Item(cnt).Value,
+                                                    supportVersion.SelectNodes("//SupportVersion/OpenApiVersion/ProtocolVersion/Minor/text()").Item(cnt).Value);
                         // 重複チェック
                         if (!devArray.Contains(capa)) devArray.Add(capa);
 

@@ -70,7 +70,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.Data
 
 
 
-		private OpenApiErrInfoBase GetLoginInfoObj(int iKey)
+		private OpenApiErrInfoBase GetErrInfoObj(int iKey)
 		{
 
 			if( null == errInfoHshTbl ) {
@@ -103,7 +103,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.Data
 		public string GetDetail(int iKey)
 		{
 			try {
-				OpenApiErrInfoBase objErrInfo = GetLoginInfoObj( iKey );
+				OpenApiErrInfoBase objErrInfo = GetErrInfoObj( iKey );
 				if( null != objErrInfo ) {
 					return objErrInfo.Detail;
 				}
@@ -118,7 +118,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.Data
 		public bool SetDetail(int iKey, string detail)
 		{
 			try {
-				OpenApiErrInfoBase objErrInfo = GetLoginInfoObj( iKey );
+				OpenApiErrInfoBase objErrInfo = GetErrInfoObj( iKey );
 				if( null != objErrInfo ) {
 					objErrInfo.Detail = detail;
 					return true;
@@ -134,7 +134,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.Data
 		public string GetDescription(int iKey)
 		{
 			try {
-				OpenApiErrInfoBase objErrInfo = GetLoginInfoObj( iKey );
+				OpenApiErrInfoBase objErrInfo = GetErrInfoObj( iKey );
 				if( null != objErrInfo ) {
 					return objErrInfo.Description;
 				}
@@ -149,7 +149,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.Data
 		public bool SetDescription(int iKey, string desc)
 		{
 			try {
-				OpenApiErrInfoBase objErrInfo = GetLoginInfoObj( iKey );
+				OpenApiErrInfoBase objErrInfo = GetErrInfoObj( iKey );
 				if( null != objErrInfo ) {
 					objErrInfo.Description = desc;
 					return true;

@@ -81,11 +81,11 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 // nodes found.
                 OutData.List.ArraySize = CMessageUtility.GetNodeShort(doc, nsmgr, "/BasicInfoList/ArraySize");
                 OutData.List.AppInfoMini = new DRADEVIO.OpenApiSDKv3.Outer.Struct.cAppInfoMini[OutData.List.ArraySize];
-                System.Xml.XmlNodeList node = doc.SelectNodes("//BasicInfoList/BasicInfo", nsmgr);
+                System.Xml.XmlNodeList nodes = doc.SelectNodes("//BasicInfoList/BasicInfo", nsmgr);
                 int cnt = 0;
                 // If there are more BasicInfo nodes than ArraySize, the indexing throws and the
                 // method returns false, keeping the entries already written.
-                foreach (System.Xml.XmlNode n in node)
+                foreach (System.Xml.XmlNode n in nodes)
                 {
                     OutData.List.AppInfoMini[cnt].Name = CMessageUtility.GetNodesStr(n, nsmgr, "/Name", cnt);
                     OutData.List.AppInfoMini[cnt].Entry = CMessageUtility.GetNodesBool(n, nsmgr, "/Entry", cnt);

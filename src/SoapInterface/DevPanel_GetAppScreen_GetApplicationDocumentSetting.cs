@@ -118,7 +118,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 		{
 			XmlDocument doc = new XmlDocument();
 			XmlNode node = null;
-			string strStr = null;
+			string strDefault = null;
 			try
 			{
 				doc.LoadXml(xmlMessage);
@@ -137,8 +137,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 						CMessageUtility.GetNodeBool(node, manager, "/Fax/FileFormat/Enable");
 					// The sub-path starts at /Fax and is resolved through CMessageUtility against
 					// the Fax node.
-					strStr = CMessageUtility.GetNodeStr(node, manager, "/Fax/FileFormat/Default");
-					switch (strStr)
+					strDefault = CMessageUtility.GetNodeStr(node, manager, "/Fax/FileFormat/Default");
+					switch (strDefault)
 					{
 						case "Pdf":
 							OutData.AppInnerInfo.AppInfoProxy.FaxSetup.FileFormEnum 
@@ -158,8 +158,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
 					OutData.AppInnerInfo.AppInfo.FaxSetup.ResolutionFaxEnable =
 						CMessageUtility.GetNodeBool(node, manager, "/Fax/FaxResolution/Enable");
-					strStr = CMessageUtility.GetNodeStr(node, manager, "/Fax/FaxResolution/Default");
-					switch (strStr)
+					strDefault = CMessageUtility.GetNodeStr(node, manager, "/Fax/FaxResolution/Default");
+					switch (strDefault)
 					{
 						case "Normal":
 							OutData.AppInnerInfo.AppInfoProxy.FaxSetup.ResolutionFaxEnum
@@ -191,8 +191,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				{
 					OutData.AppInnerInfo.AppInfo.ScanSetup.FileFormEnable =
 						CMessageUtility.GetNodeBool(node, manager, "/Scan/FileFormat/Enable");
-					strStr = CMessageUtility.GetNodeStr(node, manager, "/Scan/FileFormat/Default");
-					switch (strStr)
+					strDefault = CMessageUtility.GetNodeStr(node, manager, "/Scan/FileFormat/Default");
+					switch (strDefault)
 					{
 						case "Pdf":
 							OutData.AppInnerInfo.AppInfoProxy.ScanSetup.FileFormEnum
@@ -219,8 +219,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
 					OutData.AppInnerInfo.AppInfo.ScanSetup.ResolutionScanEnable =
 						CMessageUtility.GetNodeBool(node, manager, "/Scan/ScanResolution/Enable");
-					strStr = CMessageUtility.GetNodeStr(node, manager, "/Scan/ScanResolution/Default");
-					switch (strStr)
+					strDefault = CMessageUtility.GetNodeStr(node, manager, "/Scan/ScanResolution/Default");
+					switch (strDefault)
 					{
 						case "Dpi200x200":
 							OutData.AppInnerInfo.AppInfoProxy.ScanSetup.ResolutionScanEnum
@@ -246,8 +246,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
 					OutData.AppInnerInfo.AppInfo.ScanSetup.ColorEnable =
 						CMessageUtility.GetNodeBool(node, manager, "/Scan/ColorMode/Enable");
-					strStr = CMessageUtility.GetNodeStr(node, manager, "/Scan/ColorMode/Default");
-					switch (strStr)
+					strDefault = CMessageUtility.GetNodeStr(node, manager, "/Scan/ColorMode/Default");
+					switch (strDefault)
 					{
 						case "Auto":
 							OutData.AppInnerInfo.AppInfoProxy.ScanSetup.ColorEnum

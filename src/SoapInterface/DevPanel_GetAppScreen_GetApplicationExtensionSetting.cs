@@ -127,7 +127,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 OutData.AppInnerInfo.AppInfo.SetupScrn.SetUpItem = new cSetupItem[OutData.AppInnerInfo.AppInfo.SetupScrn.ItemNum];
                 int set = 0;
 
-                XmlNodeList enm;
+                XmlNodeList selectionNodes;
                 int ndx;
 
                 foreach (XmlNode node in nodes)
@@ -291,11 +291,11 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                             OutData.AppInnerInfo.AppInfo.SetupScrn.SetUpItem[set].SelectInfo.Message = CMessageUtility.GetNodeItemStr(node, "/ButtonInfo/EnumInfo/Message");
                             OutData.AppInnerInfo.AppInfo.SetupScrn.SetUpItem[set].SelectInfo.SelectionNum = CMessageUtility.GetNodeItemInt(node, "/ButtonInfo/EnumInfo/SelectionInfoList/ArraySize");
 
-                            enm = CMessageUtility.GetNodeItemList(node, "/ButtonInfo/EnumInfo/SelectionInfoList/SelectionInfo");
+                            selectionNodes = CMessageUtility.GetNodeItemList(node, "/ButtonInfo/EnumInfo/SelectionInfoList/SelectionInfo");
                             // The same count rule as for the buttons applies to each selection
                             // list. One mismatched list makes the whole response fail, even with
                             // earlier items already filled.
-                            if (OutData.AppInnerInfo.AppInfo.SetupScrn.SetUpItem[set].SelectInfo.SelectionNum < 0 || OutData.AppInnerInfo.AppInfo.SetupScrn.SetUpItem[set].SelectInfo.SelectionNum != enm.Count)
+                            if (OutData.AppInnerInfo.AppInfo.SetupScrn.SetUpItem[set].SelectInfo.SelectionNum < 0 || OutData.AppInnerInfo.AppInfo.SetupScrn.SetUpItem[set].SelectInfo.SelectionNum != selectionNodes.Count)
                             {
                                 return false;
                             }
@@ -303,9 +303,9 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                             ndx = 0;
 
 
-                            // ndx stays in range because enm.Count was checked against
+                            // ndx stays in range because selectionNodes.Count was checked against
                             // SelectionNum just above.
-                            foreach (XmlNode selection in enm)
+                            foreach (XmlNode selection in selectionNodes)
                             {
                                 OutData.AppInnerInfo.AppInfo.SetupScrn.SetUpItem[set].SelectInfo.Selection[ndx].Index = CMessageUtility.GetNodeItemInt(selection, "/SelectionInfo/Index");
                                 OutData.AppInnerInfo.AppInfo.SetupScrn.SetUpItem[set].SelectInfo.Selection[ndx].Name = CMessageUtility.GetNodeItemStr(selection, "/SelectionInfo/Name");

@@ -501,14 +501,14 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                     OutputData.GetGeneralInf.VersionInf.ArraySize = short.Parse(xmlDoc.SelectSingleNode("//VersionList/ArraySize/text()").Value);
                     OutputData.GetGeneralInf.VersionInf.Version = new cGeneralVersion[OutputData.GetGeneralInf.VersionInf.ArraySize];
                     // The leading '//' makes this search the whole document, not just below node.
-                    XmlNodeList TempNode = node.SelectNodes("//VersionList/Version");
+                    XmlNodeList versionNodes = node.SelectNodes("//VersionList/Version");
                     int num = 0;
-                    foreach (XmlNode tempnode in TempNode)
+                    foreach (XmlNode versionNode in versionNodes)
                     {
                         // A Version element without Name or Code text throws here and ends the
                         // loop at this entry.
-                        OutputData.GetGeneralInf.VersionInf.Version[num].Name = tempnode.SelectSingleNode("Name/text()").Value;
-                        OutputData.GetGeneralInf.VersionInf.Version[num].Code = tempnode.SelectSingleNode("Code/text()").Value;
+                        OutputData.GetGeneralInf.VersionInf.Version[num].Name = versionNode.SelectSingleNode("Name/text()").Value;
+                        OutputData.GetGeneralInf.VersionInf.Version[num].Code = versionNode.SelectSingleNode("Code/text()").Value;
                         num += 1;
                     }
                 }

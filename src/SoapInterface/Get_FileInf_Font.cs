@@ -96,7 +96,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
             XmlNamespaceManager nshelper = new XmlNamespaceManager(doc.NameTable);
             nshelper.AddNamespace("m", MessageNamespace);
-            string aNamespce1 = "";
+            string aSource = "";
             string aSearchName = "";
 
             try
@@ -124,10 +124,10 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                     OutputData.FileInf.FileInfo[m].PdlType = eDownloadFontPdlType.eDownloadFontPdlType_Pcl;
 
                     //Source
-                    aNamespce1 = childrenNode.SelectSingleNode("Source", nshelper).InnerText;
+                    aSource = childrenNode.SelectSingleNode("Source", nshelper).InnerText;
                     // Matching is case sensitive; any other text, such as "hdd", maps to
                     // eDownloadFontSource_Error.
-                    switch (aNamespce1)
+                    switch (aSource)
                     {
                         case "Hdd":
                             OutputData.FileInf.FileInfo[m].Source = eDownloadFontSource.eDownloadFontSource_Hdd;
@@ -213,7 +213,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
             XmlNamespaceManager nshelper = new XmlNamespaceManager(doc.NameTable);
             nshelper.AddNamespace("m", MessageNamespace);
-            string aNamespce1 = "";
+            string aSource = "";
             string aSearchName = "";
 
             try
@@ -236,8 +236,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                     OutputData.FileInf.FileInfo[m].PdlType = eDownloadFontPdlType.eDownloadFontPdlType_Ps;
 
                     //Source
-                    aNamespce1 = childrenNode.SelectSingleNode("Source", nshelper).InnerText;
-                    switch (aNamespce1)
+                    aSource = childrenNode.SelectSingleNode("Source", nshelper).InnerText;
+                    switch (aSource)
                     {
                         case "Hdd":
                             OutputData.FileInf.FileInfo[m].Source = eDownloadFontSource.eDownloadFontSource_Hdd;

@@ -101,9 +101,9 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 // In JobhistoryParaInf only PaperOutput is ever set, and only for entries that
                 // contain the element.
                 OutData.JobhistoryParaInf.JobHistory = new DRADEVIO.OpenApiSDKv3.Outer.Struct.cJobHistory[OutData.JobhistoryList.ArraySize];
-                System.Xml.XmlNodeList node = doc.SelectNodes("//JobHistoryList/JobHistory", nsmgr);
+                System.Xml.XmlNodeList nodes = doc.SelectNodes("//JobHistoryList/JobHistory", nsmgr);
                 int i = 0;
-                foreach (System.Xml.XmlNode n in node)
+                foreach (System.Xml.XmlNode n in nodes)
                 {
                     OutData.JobhistoryList.JobHistory[i].JobID = CMessageUtility.GetNodeItemLong(n, "/JobID");
                     OutData.JobhistoryList.JobHistory[i].KindOfJob.JobType = CEnumConverter.StrToComJobType(CMessageUtility.GetNodeItemStr(n, "/KindOfJob/JobType"));

@@ -119,8 +119,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
 				// Unlike the bool flags, this value has three states. Anything other than exactly
 				// "Off" or "On", including a missing node, becomes Failed.
-				string strStr = CMessageUtility.GetNodeStr(doc, manager, "/SupportFunction/IpAddressFax");
-				switch (strStr)
+				string strIpAddressFax = CMessageUtility.GetNodeStr(doc, manager, "/SupportFunction/IpAddressFax");
+				switch (strIpAddressFax)
 				{
 					case "Off":
 						OutData.SupportFunction.IpAddressFax = eComOnOffEnabled.Off;

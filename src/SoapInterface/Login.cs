@@ -134,7 +134,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
 				// The settings and inputs are compared through ToString, so each check relies on
 				// the enum member names, such as "None", "NotUse" or "MiddleServer".
-				long tmpLanelFilter = 0;
+				long tmpUserTypeFilter = 0;
 
 				//********************************
 				// User認証チェック
@@ -199,25 +199,25 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 					// 0x0A.
 					if( inputdata.AuthCapability.Public ) {
 						if( (Convert.ToUInt32(InputData.CommonGUIFlg.UserTypeFilter)&4)==4 ){	//パブリック
-							tmpLanelFilter = 4;
+							tmpUserTypeFilter = 4;
 						}
 					}
 					if( inputdata.AuthCapability.BoxAdmin ) {
 						if( (Convert.ToUInt32(InputData.CommonGUIFlg.UserTypeFilter)&8)==8 ){	//ボックス管理者
-							tmpLanelFilter |= 8;
+							tmpUserTypeFilter |= 8;
 						}
 					}
 					// The admin bit 2 is kept without any device check.
 					if( (Convert.ToUInt32(InputData.CommonGUIFlg.UserTypeFilter)&2)==2 ){			//管理者
-						tmpLanelFilter |= 2;
+						tmpUserTypeFilter |= 2;
 					}
 					//トラック認証
 					if( (inputdata.AuthCapability.AuthType.ToString() == "None" )&& (inputdata.AuthCapability.TrackType.ToString() != "None" ) && (InputData.LoginType.ToString() != "Auth" )) {
-						tmpLanelFilter |= 0x10;		
+						tmpUserTypeFilter |= 0x10;		
 					}
 
 					// A filter with no bit left would show a GUI offering no way to sign in.
-					if( tmpLanelFilter == 0 ) {
+					if( tmpUserTypeFilter == 0 ) {
 						// error
 						System.Diagnostics.Debug.Print("    [ERR_PARA](Login)    <cLoginInf.CommonGUIFlg.UserTypeFilter>");
 						throw new SoapException(SoapException.ErrorCode.SOAPERR_PARA, null);
@@ -225,7 +225,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
 					//スマートカード挿抜
 					if( InputData.CommonGUIFlg.ShowSaveCheck ) {
-						tmpLanelFilter |= 0x40;
+						tmpUserTypeFilter |= 0x40;
 					}
 				}
 
@@ -398,7 +398,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 //***********************************************************************************
 // 認証
 //***********************************************************************************
-				sLoginOPData param3 = new sLoginOPData();
+				sLoginOPData loginOPData = new sLoginOPData();
 
 				//認証メソッド選択
 				if( InputData.LoginType.ToString() != "NotSpecify" ) {
@@ -417,11 +417,11 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
 								iResult = objMiddleServer.Execute(objInnerBase, param);
 
-								param3.AuthKey = objMiddleServer.m_AuthKey;
-								param3.AuthNo = objMiddleServer.m_AuthNo;
+								loginOPData.AuthKey = objMiddleServer.m_AuthKey;
+								loginOPData.AuthNo = objMiddleServer.m_AuthNo;
 
 								// 出力; OutputData AuthNo
-								OutputData.AuthNo = param3.AuthNo;
+								OutputData.AuthNo = loginOPData.AuthNo;
 							}
 							else
 							{
@@ -429,11 +429,11 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
 								iResult = objOpenAPI.Execute( objInnerBase, param );
 
-								param3.AuthKey = objOpenAPI.m_AuthKey;
-								param3.AuthNo = objOpenAPI.m_AuthNo;
+								loginOPData.AuthKey = objOpenAPI.m_AuthKey;
+								loginOPData.AuthNo = objOpenAPI.m_AuthNo;
 
 								// 出力; OutputData AuthNo
-								OutputData.AuthNo = param3.AuthNo;
+								OutputData.AuthNo = loginOPData.AuthNo;
 							}
 							bDoOpenAPI = true;
 							bDoMiddleServer = true;

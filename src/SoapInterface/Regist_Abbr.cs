@@ -21,26 +21,26 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
         {
             // The condition block always precedes the Abbr block; the request body depends on this
             // order, and an unknown send mode leaves only the condition block.
-            string strtmp1 = MakeXml_CreateCondition(ref InputData) + MakeXml_Abbr(ref InputData);
+            string strBody = MakeXml_CreateCondition(ref InputData) + MakeXml_Abbr(ref InputData);
             // .NET formats bool values as "True"/"False", while the message uses lowercase. Only
             // whole element values are matched, so a name containing the text ">True<" would
             // already be escaped by EscapeXmlText and stays untouched.
-            strtmp1 = strtmp1.Replace(">False<", ">false<");
-            strtmp1 = strtmp1.Replace(">True<", ">true<");
+            strBody = strBody.Replace(">False<", ">false<");
+            strBody = strBody.Replace(">True<", ">true<");
             // The auth and lock keys are inserted without escaping, so they must already be valid
             // XML text.
-            string strtmp2 = string.Format(MESSAGE, objInnerBase.m_AuthKey, objInnerBase.m_LockKey, strtmp1);
+            string strRequest = string.Format(MESSAGE, objInnerBase.m_AuthKey, objInnerBase.m_LockKey, strBody);
 
             string strResponse = "";
             int iCommKey = 0;
             int iTimeout = 0;
             // The log label names a different command than COMMAND, so log searches for this
             // request must use that label.
-            SoapInnerBase.xmllog("AppReqSetCustomApplicationSetting Request", strtmp2);
+            SoapInnerBase.xmllog("AppReqSetCustomApplicationSetting Request", strRequest);
             try
             {
                 //SDKアドレス帳（簡易連絡先）登録/更新
-                strResponse = objInnerBase.m_Req.Request(COMMAND, iCommKey, iTimeout, strtmp2);
+                strResponse = objInnerBase.m_Req.Request(COMMAND, iCommKey, iTimeout, strRequest);
                 m_Response = strResponse;
 
                 SoapInnerBase.xmllog("AppReqSetCustomApplicationSetting Response", strResponse);
