@@ -28,7 +28,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 			/// 
 			if (objSoapInnerBase.m_HostAddress is null || objSoapInnerBase.m_HostAddress == "")
 			{
-				return -4;
+				return (int)SoapException.ErrorCode.SOAPERR_PARA;
 			}
 			// A timeout of zero means "not given" and becomes 180000, so it can never be zero
 			// after this point.
@@ -50,7 +50,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				{
                     OutputData.ComInf.ProductID = "";
 					objSoapInnerBase.m_LastErrorApi = "GetOpenApiVersionByHttp";
-					return -5;
+					return (int)SoapException.ErrorCode.SOAPERR_CONNECTION;
 				}
 			}
 			else
@@ -61,7 +61,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                     // passed back to the caller.
                     OutputData.ComInf.ProductID = objSoapInnerBase.m_ProductID;
 					objSoapInnerBase.m_LastErrorApi = "GetOpenApiVersionByHttp";
-					return -5;
+					return (int)SoapException.ErrorCode.SOAPERR_CONNECTION;
 				}
 			}
 
@@ -71,7 +71,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 			if (!objSoapInnerBase.InitAppReq())
 			{
 				objSoapInnerBase.m_LastErrorApi = "InitAppReq";
-				return -7;
+				return (int)SoapException.ErrorCode.SOAPERR_INNER;
 			}
 
 			/// 
@@ -130,7 +130,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                     GetOpenApiError(objSoapInnerBase);
 
 					// エラー処理、エラーコード返却
-					return -17;
+					return (int)SoapException.ErrorCode.SOAPERR_OPENAPIINF;
 				}
 
                 // A failure in the capability query is logged and swallowed, so Connect can still
@@ -153,10 +153,10 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				CLogWriter.WriteLog(e.Message);
 				CLogWriter.WriteLog(e.StackTrace);
 				System.Diagnostics.Debug.WriteLine(e);
-				return -17;
+				return (int)SoapException.ErrorCode.SOAPERR_OPENAPIINF;
 			}
 			/// 正常終了
-			return -1;
+			return (int)SoapException.ErrorCode.SOAPERR_OK;
 		}
 
         private void GetAuthCapability(SoapInnerBase objSoapInnerBase, ref DRADEVIO.OpenApiSDKv3.Outer.Struct.cConnectOPData OutputData)

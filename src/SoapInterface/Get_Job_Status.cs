@@ -53,7 +53,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 					return Execute_DriverJob( objInnerBase, InData, ref OutData );
 				default :
 					SoapInnerBase.log( "Get_Job_Status  SOAPERR_PARA [ InData.JobType ] ", false );
-					return -4;
+					return (int)SoapException.ErrorCode.SOAPERR_PARA;
 			}
 		}
 

@@ -186,7 +186,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
                     // --- コントロールタイプ別処理 ---
                     // StringControl-コントロールタイプ=1
-                    if (1 == OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].Type)
+                    if ((int)eMSType.Type_String == OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].Type)
                     {
                         // Type 1 reads the string value together with its display, keyboard and
                         // length limits.
@@ -202,7 +202,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                             = CMessageUtility.GetNodeItemShort(xnCtrlList, "/StringControl/Max");
                     }
                     // NumericControl-コントロールタイプ=2
-                    if (2 == OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].Type)
+                    if ((int)eMSType.Type_Numeric == OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].Type)
                     {
                         // Type 2 reads Value as a short, so numbers outside the short range cannot
                         // be represented.
@@ -218,7 +218,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                             = CMessageUtility.GetNodeItemShort(xnCtrlList, "/NumericControl/Max");
                     }
                     // ToggleControl-コントロールタイプ=3
-                    if (3 == OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].Type)
+                    if ((int)eMSType.Type_Toggle == OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].Type)
                     {
                         // Type 3 reads the boolean value and the button captions for its two
                         // states.
@@ -230,7 +230,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                             = CMessageUtility.GetNodeItemStr(xnCtrlList, "/ToggleControl/FalseButtonName");
                     }
                     // DateAndTimeControl-コントロールタイプ=4
-                    if (4 == OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].Type)
+                    if ((int)eMSType.Type_DataTime == OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].Type)
                     {
                         // The date and time is stored field by field, together with the time zone
                         // offset in hours and minutes. No DateTime is built, so out-of-range
@@ -255,14 +255,14 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                             = CMessageUtility.GetNodeItemShort(xnCtrlList, "/DateAndTimeControl/DefaultType");
                     }
                     // TextControl-コントロールタイプ=5
-                    if (5 == OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].Type)
+                    if ((int)eMSType.Type_Text == OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].Type)
                     {
                         // Type 5 carries only a text value.
                         OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].TextControl.Value
                             = CMessageUtility.GetNodeItemStr(xnCtrlList, "/TextControl/Value");
                     }
                     // StaticSelectionControl-コントロールタイプ=6
-                    if (6 == OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].Type)
+                    if ((int)eMSType.Type_StaticSelection == OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].Type)
                     {
                         // For type 6, Value and ListType are read even when the selection list
                         // itself is skipped.
@@ -303,7 +303,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                         }
                     }
                     // StaticMultipleSelectionControl-コントロールタイプ=7
-                    if (7 == OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].Type)
+                    if ((int)eMSType.Type_StaticMultipleSelection == OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].Type)
                     {
                         // Type 7 holds a list of chosen values as well as the list of available
                         // selections.
@@ -345,7 +345,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                         }
                     }
                     // StringSelectionControl-コントロールタイプ=9
-                    if (9 == OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].Type)
+                    if ((int)eMSType.Type_StringSelection == OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].Type)
                     {
                         // Type 9 reads a value together with a list button and its input limits.
                         OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].StringSelectionControl.Value
@@ -364,7 +364,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                             = CMessageUtility.GetNodeItemShort(xnCtrlList, "/StringSelectionControl/Max");
                     }
                     // SearchStringControl-コントロールタイプ=10
-                    if (10 == OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].Type)
+                    if ((int)eMSType.Type_SearchString == OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].Type)
                     {
                         // Type 10 has the same layout as type 9.
                         OutData.GetMiddleServerInf.MiddleServerList.MiddleServerControl[cntMS].SearchStringControl.Value

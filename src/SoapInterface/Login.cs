@@ -17,8 +17,8 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 	public class Login
 	{
 		/// <summary>
-		/// Lifetime passed as the login TimeOut for the mode-checked login; the admin overload
-		/// below writes its own literal instead of reading this field.
+		/// Lifetime passed as the login TimeOut, by the admin login and by the mode-checked
+		/// login.
 		/// </summary>
 		protected readonly short	sAUTHKEY_LIFETIME = 60;
 
@@ -35,7 +35,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 			string sSoapResponse;
 			// The password is XML-escaped so characters such as < or & cannot break the request
 			// element.
-			string sSoapRequest = String.Format(@"<AppReqLogin><OperatorInfo><UserType>Admin</UserType><Password>{0}</Password></OperatorInfo><TimeOut>{1}</TimeOut></AppReqLogin>", System.Security.SecurityElement.Escape(sAdminPassword), 60);
+			string sSoapRequest = String.Format(@"<AppReqLogin><OperatorInfo><UserType>Admin</UserType><Password>{0}</Password></OperatorInfo><TimeOut>{1}</TimeOut></AppReqLogin>", System.Security.SecurityElement.Escape(sAdminPassword), sAUTHKEY_LIFETIME);
 			const int iJOB_NO_KEEP = 0;
 			const int iAUTH_NO_KEEP = 0;
 			SoapInnerBase.xmllog("Login Request", sSoapRequest);
@@ -126,7 +126,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				cGetAuthCapabilityOPData	inputdata = new cGetAuthCapabilityOPData();
 				// The device's auth settings are needed by every check below; any result other
 				// than -1 aborts with SOAPERR_GETAUTHSETTING.
-				if( -1 != GetAuthCapability( objInnerBase, ref inputdata ) ) {
+				if( (int)CompletionCode.SOAPERR_SUCCESS != GetAuthCapability( objInnerBase, ref inputdata ) ) {
 					// 認証設定情報が不正
 					throw new SoapException(SoapException.ErrorCode.SOAPERR_GETAUTHSETTING, null);
 				}
@@ -198,22 +198,22 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 					// example, filter 0x0E on a device with BoxAdmin but without Public gives
 					// 0x0A.
 					if( inputdata.AuthCapability.Public ) {
-						if( (Convert.ToUInt32(InputData.CommonGUIFlg.UserTypeFilter)&4)==4 ){	//パブリック
-							tmpUserTypeFilter = 4;
+						if( (Convert.ToUInt32(InputData.CommonGUIFlg.UserTypeFilter)&(uint)CommonGUI_UserType.Public)==(uint)CommonGUI_UserType.Public ){	//パブリック
+							tmpUserTypeFilter = (long)CommonGUI_UserType.Public;
 						}
 					}
 					if( inputdata.AuthCapability.BoxAdmin ) {
-						if( (Convert.ToUInt32(InputData.CommonGUIFlg.UserTypeFilter)&8)==8 ){	//ボックス管理者
-							tmpUserTypeFilter |= 8;
+						if( (Convert.ToUInt32(InputData.CommonGUIFlg.UserTypeFilter)&(uint)CommonGUI_UserType.BoxAdmin)==(uint)CommonGUI_UserType.BoxAdmin ){	//ボックス管理者
+							tmpUserTypeFilter |= (long)CommonGUI_UserType.BoxAdmin;
 						}
 					}
-					// The admin bit 2 is kept without any device check.
-					if( (Convert.ToUInt32(InputData.CommonGUIFlg.UserTypeFilter)&2)==2 ){			//管理者
-						tmpUserTypeFilter |= 2;
+					// The admin bit is kept without any device check.
+					if( (Convert.ToUInt32(InputData.CommonGUIFlg.UserTypeFilter)&(uint)CommonGUI_UserType.Admin)==(uint)CommonGUI_UserType.Admin ){			//管理者
+						tmpUserTypeFilter |= (long)CommonGUI_UserType.Admin;
 					}
 					//トラック認証
 					if( (inputdata.AuthCapability.AuthType.ToString() == "None" )&& (inputdata.AuthCapability.TrackType.ToString() != "None" ) && (InputData.LoginType.ToString() != "Auth" )) {
-						tmpUserTypeFilter |= 0x10;		
+						tmpUserTypeFilter |= (long)CommonGUI_UserType.None;		
 					}
 
 					// A filter with no bit left would show a GUI offering no way to sign in.
@@ -225,7 +225,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 
 					//スマートカード挿抜
 					if( InputData.CommonGUIFlg.ShowSaveCheck ) {
-						tmpUserTypeFilter |= 0x40;
+						tmpUserTypeFilter |= (long)CommonGUI_UserType.Show_Rem_Sw;
 					}
 				}
 
@@ -483,16 +483,16 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				if(!bDoMiddleServer && bcheckMiddleServer){
 					//トラック認証時の状態
 					if(inputdata.AuthCapability.TrackType.ToString() == "Password") {
-						Track_param2 = 0x10;
+						Track_param2 = (long)CommonGUI_DeptDispType.PasswordOnly;
 						param.TrackName = ""; 
 					} else {
-						Track_param2 = 1;
+						Track_param2 = (long)CommonGUI_DeptDispType.All;
 					}
 					//スマートカード挿抜
 					if(InputData.CommonGUIFlg.ShowSaveCheck){
-						// 0x100000 is the smart-card flag in the GUI track flags, matching 0x40 in
-						// the user filter above.
-						Track_param2 |= 0x100000;
+						// Show_Rem_Sw is the smart-card flag in the GUI track flags, as it is in the
+						// user filter above.
+						Track_param2 |= (long)CommonGUI_DeptDispType.Show_Rem_Sw;
 					}
 				}
 

@@ -29,19 +29,19 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 			// text is still logged just above.
 			if (objInnerBase.m_AuthKey == null || objInnerBase.m_AuthKey == "")
 			{
-				return -12;
+				return (int)SoapException.ErrorCode.SOAPERR_NOTLOGGEDIN;
 			}
 			try
 			{
 				response = objInnerBase.m_Req.Request(COMMAND, err, mainErr, msg);
 				this.m_Response = response;
 				SoapInnerBase.xmllog("Logout Response", response);
-				return -1;
+				return (int)SoapException.ErrorCode.SOAPERR_OK;
 			}
 			catch (System.Exception e)
 			{
 				System.Diagnostics.Debug.WriteLine(e);
-				return -7;
+				return (int)SoapException.ErrorCode.SOAPERR_INNER;
 			}
 		}
 	}

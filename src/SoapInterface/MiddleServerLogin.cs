@@ -1,5 +1,7 @@
 using System;
 
+using DRADEVIO.OpenApiSDKv3.Inner.Services;
+
 namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 {
 	/// <summary>
@@ -97,17 +99,17 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 					if (objInnerBase.LastOapError_ErrorDetails == "AuthIllegalPassword")	//sLastOapError_FaultRequest==null⇒New buildの場合無しだったのでsLastOapError_ErrorDetailsを使う
 					{
 						//認証不正
-						return -6;
+						return (int)CompletionCode.SOAPERR_AUTHILLEGALPASSWORD;
 					}
 					else if (objInnerBase.LastOapError_ErrorDetails == "AuthServerAuthFailure")
 					{
 						//許可なしのユーザ
-						return -25;
+						return (int)SoapException.ErrorCode.SOAPERR_INVALID_AUTH;
 					}
 					else
 					{
 						//ログインエラー
-						return -9;
+						return (int)CompletionCode.SOAPERR_ERROR;
 					}
 				}
 
@@ -115,18 +117,18 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				if (m_AuthKey is null || m_AuthKey == "")
 				{
 					SoapInnerBase.log("Login", false);
-					return -9;
+					return (int)CompletionCode.SOAPERR_ERROR;
 				}
 			}
 			//Catch ハンドリング対象構文エラーをキャッチ
 			catch (Exception e)
 			{
 				System.Diagnostics.Debug.WriteLine(e);
-				return -7;
+				return (int)CompletionCode.SOAPERR_NOTRANSMIT;
 			}
 
 			SoapInnerBase.log("Login", true);
-			return -1;
+			return (int)CompletionCode.SOAPERR_SUCCESS;
 		}
 	}
 
