@@ -892,7 +892,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             // LoadXml throws XmlException on text that is not well-formed XML. That exception
             // leaves this method and is caught in GetDeviceInfoDetail_TcipGeneral.
             tmpDoc.LoadXml(xmlMessage);
-            tmpDoc.LoadXml(xmlMessage);
 
             XmlNode xmlNode;
 
@@ -946,7 +945,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             tmpDoc.XmlResolver = null;
 
             tmpDoc.LoadXml(xmlMessage);
-            tmpDoc.LoadXml(xmlMessage);
 
             XmlNode xmlNode;
 
@@ -988,7 +986,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             tmpDoc.XmlResolver = null;
 
             tmpDoc.LoadXml(xmlMessage);
-            tmpDoc.LoadXml(xmlMessage);
 
             XmlNode xmlNode;
 
@@ -1029,7 +1026,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             tmpDoc.XmlResolver = null;
 
             tmpDoc.LoadXml(xmlMessage);
-            tmpDoc.LoadXml(xmlMessage);
 
             XmlNode xmlNode;
 
@@ -1068,7 +1064,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             XmlDocument tmpDoc = new XmlDocument();
             tmpDoc.XmlResolver = null;
 
-            tmpDoc.LoadXml(xmlMessage);
             tmpDoc.LoadXml(xmlMessage);
 
             XmlNode xmlNode;
@@ -1111,7 +1106,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             tmpDoc.XmlResolver = null;
 
             tmpDoc.LoadXml(xmlMessage);
-            tmpDoc.LoadXml(xmlMessage);
 
             XmlNode xmlNode;
 
@@ -1150,7 +1144,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             tmpDoc.XmlResolver = null;
 
             tmpDoc.LoadXml(xmlMessage);
-            tmpDoc.LoadXml(xmlMessage);
 
             XmlNode xmlNode;
 
@@ -1188,7 +1181,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             XmlDocument tmpDoc = new XmlDocument();
             tmpDoc.XmlResolver = null;
 
-            tmpDoc.LoadXml(xmlMessage);
             tmpDoc.LoadXml(xmlMessage);
 
             XmlNode xmlNode;
@@ -1230,7 +1222,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             tmpDoc.XmlResolver = null;
 
             tmpDoc.LoadXml(xmlMessage);
-            tmpDoc.LoadXml(xmlMessage);
 
             XmlNode xmlNode;
 
@@ -1269,7 +1260,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             XmlDocument tmpDoc = new XmlDocument();
             tmpDoc.XmlResolver = null;
 
-            tmpDoc.LoadXml(xmlMessage);
             tmpDoc.LoadXml(xmlMessage);
 
             XmlNode xmlNode;
@@ -1311,7 +1301,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             tmpDoc.XmlResolver = null;
 
             tmpDoc.LoadXml(xmlMessage);
-            tmpDoc.LoadXml(xmlMessage);
 
             XmlNode xmlNode;
 
@@ -1350,7 +1339,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             XmlDocument tmpDoc = new XmlDocument();
             tmpDoc.XmlResolver = null;
 
-            tmpDoc.LoadXml(xmlMessage);
             tmpDoc.LoadXml(xmlMessage);
 
             XmlNode xmlNode;
@@ -1392,7 +1380,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             tmpDoc.XmlResolver = null;
 
             tmpDoc.LoadXml(xmlMessage);
-            tmpDoc.LoadXml(xmlMessage);
 
             XmlNode xmlNode;
 
@@ -1433,7 +1420,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             tmpDoc.XmlResolver = null;
 
             tmpDoc.LoadXml(xmlMessage);
-            tmpDoc.LoadXml(xmlMessage);
 
             XmlNode xmlNode;
 
@@ -1473,7 +1459,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             tmpDoc.XmlResolver = null;
 
             tmpDoc.LoadXml(xmlMessage);
-            tmpDoc.LoadXml(xmlMessage);
 
             XmlNode xmlNode;
 
@@ -1512,7 +1497,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             XmlDocument tmpDoc = new XmlDocument();
             tmpDoc.XmlResolver = null;
 
-            tmpDoc.LoadXml(xmlMessage);
             tmpDoc.LoadXml(xmlMessage);
 
             XmlNode xmlNode;
@@ -1554,7 +1538,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             tmpDoc.XmlResolver = null;
 
             tmpDoc.LoadXml(xmlMessage);
-            tmpDoc.LoadXml(xmlMessage);
 
             XmlNode xmlNode;
 
@@ -1594,7 +1577,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             XmlDocument tmpDoc = new XmlDocument();
             tmpDoc.XmlResolver = null;
 
-            tmpDoc.LoadXml(xmlMessage);
             tmpDoc.LoadXml(xmlMessage);
 
             XmlNode xmlNode;
