@@ -34,7 +34,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
         {
             string response;
 
-            string xmlMessage = string.Format(MESSAGE);
+            string xmlMessage = MESSAGE;
             int moduleNoCapability = 0;
             int timeout = 0;
 

@@ -89,7 +89,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string request;
 
             //要求メッセージを作成
-            request = string.Format("<AppReqGetDeviceInfoDetail>");
+            request = "<AppReqGetDeviceInfoDetail>";
             // The RequestItem text selects which settings area the device returns. It must match
             // the element name that GetResponseNode_TcipGeneral later looks for.
             request += "<RequestItem>TcpipGeneral</RequestItem>";
@@ -152,7 +152,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string request;
 
             //要求メッセージを作成
-            request = string.Format("<AppReqGetDeviceInfoDetail>");
+            request = "<AppReqGetDeviceInfoDetail>";
             request += "<RequestItem>Lpr</RequestItem>";
             request += "<OperatorInfo>";
             request += "<AuthKey>" + objInnerBase.m_AuthKey + "</AuthKey>";
@@ -195,7 +195,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string request;
 
             //要求メッセージを作成
-            request = string.Format("<AppReqGetDeviceInfoDetail>");
+            request = "<AppReqGetDeviceInfoDetail>";
             request += "<RequestItem>RawPort</RequestItem>";
             request += "<OperatorInfo>";
             request += "<AuthKey>" + objInnerBase.m_AuthKey + "</AuthKey>";
@@ -237,7 +237,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string request;
 
             //要求メッセージを作成
-            request = string.Format("<AppReqGetDeviceInfoDetail>");
+            request = "<AppReqGetDeviceInfoDetail>";
             request += "<RequestItem>Ipp</RequestItem>";
             request += "<OperatorInfo>";
             request += "<AuthKey>" + objInnerBase.m_AuthKey + "</AuthKey>";
@@ -281,7 +281,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string request;
 
             //要求メッセージを作成
-            request = string.Format("<AppReqGetDeviceInfoDetail>");
+            request = "<AppReqGetDeviceInfoDetail>";
             request += "<RequestItem>Ftpd</RequestItem>";
             request += "<OperatorInfo>";
             request += "<AuthKey>" + objInnerBase.m_AuthKey + "</AuthKey>";
@@ -324,7 +324,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string request;
 
             //要求メッセージを作成
-            request = string.Format("<AppReqGetDeviceInfoDetail>");
+            request = "<AppReqGetDeviceInfoDetail>";
             request += "<RequestItem>FtpClient</RequestItem>";
             request += "<OperatorInfo>";
             request += "<AuthKey>" + objInnerBase.m_AuthKey + "</AuthKey>";
@@ -366,7 +366,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string request;
 
             //要求メッセージを作成
-            request = string.Format("<AppReqGetDeviceInfoDetail>");
+            request = "<AppReqGetDeviceInfoDetail>";
             request += "<RequestItem>Http</RequestItem>";
             request += "<OperatorInfo>";
             request += "<AuthKey>" + objInnerBase.m_AuthKey + "</AuthKey>";
@@ -409,7 +409,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string request;
 
             //要求メッセージを作成
-            request = string.Format("<AppReqGetDeviceInfoDetail>");
+            request = "<AppReqGetDeviceInfoDetail>";
             request += "<RequestItem>MailSend</RequestItem>";
             request += "<OperatorInfo>";
             request += "<AuthKey>" + objInnerBase.m_AuthKey + "</AuthKey>";
@@ -451,7 +451,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string request;
 
             //要求メッセージを作成
-            request = string.Format("<AppReqGetDeviceInfoDetail>");
+            request = "<AppReqGetDeviceInfoDetail>";
             request += "<RequestItem>MailReceive</RequestItem>";
             request += "<OperatorInfo>";
             request += "<AuthKey>" + objInnerBase.m_AuthKey + "</AuthKey>";
@@ -494,7 +494,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string request;
 
             //要求メッセージを作成
-            request = string.Format("<AppReqGetDeviceInfoDetail>");
+            request = "<AppReqGetDeviceInfoDetail>";
             request += "<RequestItem>Slp</RequestItem>";
             request += "<OperatorInfo>";
             request += "<AuthKey>" + objInnerBase.m_AuthKey + "</AuthKey>";
@@ -539,7 +539,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string request;
 
             //要求メッセージを作成
-            request = string.Format("<AppReqGetDeviceInfoDetail>");
+            request = "<AppReqGetDeviceInfoDetail>";
             request += "<RequestItem>Ldap</RequestItem>";
             request += "<OperatorInfo>";
             request += "<AuthKey>" + objInnerBase.m_AuthKey + "</AuthKey>";
@@ -584,7 +584,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string request;
 
             //要求メッセージを作成
-            request = string.Format("<AppReqGetDeviceInfoDetail>");
+            request = "<AppReqGetDeviceInfoDetail>";
             request += "<RequestItem>OpenApi</RequestItem>";
             request += "<OperatorInfo>";
             request += "<AuthKey>" + objInnerBase.m_AuthKey + "</AuthKey>";
@@ -627,7 +627,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string request;
 
             //要求メッセージを作成
-            request = string.Format("<AppReqGetDeviceInfoDetail>");
+            request = "<AppReqGetDeviceInfoDetail>";
             request += "<RequestItem>Filtering</RequestItem>";
             request += "<OperatorInfo>";
             request += "<AuthKey>" + objInnerBase.m_AuthKey + "</AuthKey>";
@@ -670,7 +670,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string request;
 
             //要求メッセージを作成
-            request = string.Format("<AppReqGetDeviceInfoDetail>");
+            request = "<AppReqGetDeviceInfoDetail>";
             request += "<RequestItem>Ntp</RequestItem>";
             request += "<OperatorInfo>";
             request += "<AuthKey>" + objInnerBase.m_AuthKey + "</AuthKey>";
@@ -713,7 +713,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string request;
 
             //要求メッセージを作成
-            request = string.Format("<AppReqGetDeviceInfoDetail>");
+            request = "<AppReqGetDeviceInfoDetail>";
             request += "<RequestItem>NetWare</RequestItem>";
             request += "<OperatorInfo>";
             request += "<AuthKey>" + objInnerBase.m_AuthKey + "</AuthKey>";
@@ -755,7 +755,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string request;
 
             //要求メッセージを作成
-            request = string.Format("<AppReqGetDeviceInfoDetail>");
+            request = "<AppReqGetDeviceInfoDetail>";
             request += "<RequestItem>AppleTalk</RequestItem>";
             request += "<OperatorInfo>";
             request += "<AuthKey>" + objInnerBase.m_AuthKey + "</AuthKey>";
@@ -799,7 +799,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string request;
 
             //要求メッセージを作成
-            request = string.Format("<AppReqGetDeviceInfoDetail>");
+            request = "<AppReqGetDeviceInfoDetail>";
             request += "<RequestItem>WindowsNetwork</RequestItem>";
             request += "<OperatorInfo>";
             request += "<AuthKey>" + objInnerBase.m_AuthKey + "</AuthKey>";
@@ -843,7 +843,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             string request;
 
             //要求メッセージを作成
-            request = string.Format("<AppReqGetDeviceInfoDetail>");
+            request = "<AppReqGetDeviceInfoDetail>";
             request += "<RequestItem>NetworkFax</RequestItem>";
             request += "<OperatorInfo>";
             request += "<AuthKey>" + objInnerBase.m_AuthKey + "</AuthKey>";

@@ -518,7 +518,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 			string sSoapRequest;
 			string sSoapResponse;
 
-			sSoapRequest = String.Format(@"<AppReqGetAuthCapability></AppReqGetAuthCapability>");
+			sSoapRequest = @"<AppReqGetAuthCapability></AppReqGetAuthCapability>";
 			//ジョブ識別番号
 			const int iJOB_NO_KEEP = 0;
 			const int iAUTH_NO_KEEP = 0;

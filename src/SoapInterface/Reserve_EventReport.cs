@@ -18,11 +18,6 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
         {
 			string appResMessage = "";
 			string appReqMessage = "";
-			
-			// These replacements act on the empty string, so they change nothing. The message is
-			// built below.
-			appReqMessage = appReqMessage.Replace(">False<", ">false<");
-			appReqMessage = appReqMessage.Replace(">True<", ">true<");
 			int mainResult = 0;     ///MFP側で未使用（省略不可）
 			int subResult = 0;      ///MFP側で未使用（省略不可）
 
