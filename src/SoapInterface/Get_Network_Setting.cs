@@ -41,7 +41,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             try
             {
                 //取得
-                bool bOk = GetDeviceInfoDetail_TcipGeneral(objInnerBase,ref OutputData);
+                bool bOk = GetDeviceInfoDetail_TcpipGeneral(objInnerBase,ref OutputData);
                 // TcpipGeneral runs first, but no later step reads what it stored, so the order
                 // only decides which response ends up in m_Response and m_Fault. Each area is
                 // fetched with its own round trip.
@@ -83,7 +83,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
         /// OutputData.GetNetworkInf.TcpipGeneral. Every failure is written to the debug output; a
         /// transport failure or a fault reply returns false, and a parse error is not reported.
         /// </summary>
-        bool GetDeviceInfoDetail_TcipGeneral(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
+        bool GetDeviceInfoDetail_TcpipGeneral(SoapInnerBase objInnerBase,ref cGetNetworkSettingOPData OutputData)
         {
             string response;
             string request;
@@ -91,7 +91,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             //要求メッセージを作成
             request = "<AppReqGetDeviceInfoDetail>";
             // The RequestItem text selects which settings area the device returns. It must match
-            // the element name that GetResponseNode_TcipGeneral later looks for.
+            // the element name that GetResponseNode_TcpipGeneral later looks for.
             request += "<RequestItem>TcpipGeneral</RequestItem>";
             request += "<OperatorInfo>";
             // The key is pasted into the XML as it is, so its text becomes part of the message
@@ -119,7 +119,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
                 {
                     // m_Response and response are the same string at this point, so parsing either
                     // gives the same result.
-                    GetResponseNode_TcipGeneral(m_Response, objInnerBase.m_MessageNamespace,ref OutputData);
+                    GetResponseNode_TcpipGeneral(m_Response, objInnerBase.m_MessageNamespace,ref OutputData);
                 }
                 else
                 {
@@ -881,7 +881,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
         /// load step is outside this method's try block, so malformed XML throws to the caller's
         /// catch. A missing or unreadable element is caught here instead.
         /// </summary>
-        void GetResponseNode_TcipGeneral(string xmlMessage, string MessageNamespace,ref cGetNetworkSettingOPData OutputData)
+        void GetResponseNode_TcpipGeneral(string xmlMessage, string MessageNamespace,ref cGetNetworkSettingOPData OutputData)
         {
 
             XmlDocument tmpDoc = new XmlDocument();
@@ -890,7 +890,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
             tmpDoc.XmlResolver = null;
 
             // LoadXml throws XmlException on text that is not well-formed XML. That exception
-            // leaves this method and is caught in GetDeviceInfoDetail_TcipGeneral.
+            // leaves this method and is caught in GetDeviceInfoDetail_TcpipGeneral.
             tmpDoc.LoadXml(xmlMessage);
 
             XmlNode xmlNode;

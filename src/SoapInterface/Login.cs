@@ -460,7 +460,7 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				}
 
 				CommonGUI_UserType	paramTrack_UserType;
-				long	Track_param2;
+				long	paramTrack_DeptDispType;
 				paramTrack_UserType = default(CommonGUI_UserType);
 
 				// Maps the SDK user type onto the GUI user type when user auth was not performed.
@@ -479,20 +479,20 @@ namespace DRADEVIO.OpenApiSDKv3.Inner.SoapInterface
 				}
 
 				//トラック認証実行
-				Track_param2 = 0;
+				paramTrack_DeptDispType = 0;
 				if(!bDoMiddleServer && bcheckMiddleServer){
 					//トラック認証時の状態
 					if(inputdata.AuthCapability.TrackType.ToString() == "Password") {
-						Track_param2 = (long)CommonGUI_DeptDispType.PasswordOnly;
+						paramTrack_DeptDispType = (long)CommonGUI_DeptDispType.PasswordOnly;
 						param.TrackName = ""; 
 					} else {
-						Track_param2 = (long)CommonGUI_DeptDispType.All;
+						paramTrack_DeptDispType = (long)CommonGUI_DeptDispType.All;
 					}
 					//スマートカード挿抜
 					if(InputData.CommonGUIFlg.ShowSaveCheck){
 						// Show_Rem_Sw is the smart-card flag in the GUI track flags, as it is in the
 						// user filter above.
-						Track_param2 |= (long)CommonGUI_DeptDispType.Show_Rem_Sw;
+						paramTrack_DeptDispType |= (long)CommonGUI_DeptDispType.Show_Rem_Sw;
 					}
 				}
 
